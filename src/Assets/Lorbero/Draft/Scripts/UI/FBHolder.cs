@@ -1,0 +1,235 @@
+using Facebook.Unity;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using ArabicSupport;
+
+public class FBHolder : MonoBehaviour {
+    public GameObject UIFBLoggedIn;
+    public GameObject UFBIFirstFBLOgin;
+    public GameObject UIFBUserName;
+    public GameObject UIFBUserImage;
+    public GameObject OnlineUserPhoto;
+    public GameObject UserNameOnline;
+    private string FBUserName;
+    private string FBUserID;
+
+    private int DontShowWlcome;        
+
+    public int PhotoSize = 500;
+    private void Awake()
+    {
+        if(PlayerPrefs.GetString("FBUserID").Length>0)
+        {
+            FBUserID = PlayerPrefs.GetString("FBUserID");
+            FBUserName = PlayerPrefs.GetString("FBUserName");
+            UserNameOnline.GetComponent<Text>().text = ArabicSupport.ArabicFixer.Fix(PlayerPrefs.GetString("FBUserName"));
+            DontShowWlcome = PlayerPrefs.GetInt("DontShowWlcome");
+            GetComponent<MainMenuManager>().SetOnlineChatPlayerName();
+
+            if (DontShowWlcome == 0)
+            {
+                StartCoroutine(SetFBPhotoAndImageWithInternetCheck());
+            }
+            StartCoroutine(SetOnlinePhotoWithInternetCheck());
+        }
+        else
+        {
+            StartCoroutine(InitFBWithInternetCheck());
+        }
+        UIFBUserName.GetComponent<MeshRenderer>().sortingOrder = 3;
+        StartCoroutine(CheckFBWithInternet());
+   
+    }
+
+    private IEnumerator CheckFBWithInternet()
+    {
+        WWW www = new WWW("https://www.google.com");
+        yield return www;
+        if (www.error != null)
+        {
+            yield return null;
+        }
+        else
+        {
+            FB.Init(Whenend, null, null);
+        }
+    }
+
+    private void Whenend()
+    {
+        if (!FB.IsLoggedIn)
+        {
+            UFBIFirstFBLOgin.SetActive(true);
+        }
+    }
+
+    IEnumerator SetOnlinePhotoWithInternetCheck()
+    {
+        WWW www = new WWW("https://www.google.com");
+        yield return www;
+        if (www.error != null)
+        {
+            yield return null;
+        }
+        else
+        {
+            WWW www2 = new WWW("https://graph.facebook.com/" + FBUserID + "/picture?width=150&height=150&type=square");
+            yield return www2;
+            OnlineUserPhoto.GetComponent<Image>().sprite = Sprite.Create(www2.texture, new Rect(0, 0, www2.texture.width, www2.texture.height), new Vector2(0.5f, 0.5f));
+            OnlineUserPhoto.GetComponent<RectTransform>().localScale = new Vector2(0.91f, 0.96f);
+        }
+    }
+
+    IEnumerator SetFBPhotoAndImageWithInternetCheck()
+    {
+        WWW www = new WWW("https://www.google.com");
+        yield return www;
+        if (www.error != null)
+        {
+            yield return null;
+        }
+        else
+        {
+            StartCoroutine(SetFBPhotoAndImage());
+        }
+    }
+
+    IEnumerator InitFBWithInternetCheck()
+    {
+        WWW www = new WWW("https://www.google.com");
+        yield return www;
+        if (www.error != null)
+        {
+           UFBIFirstFBLOgin.SetActive(true);
+        }
+        else
+        {
+            FB.Init(SetInitWithoutBTNClicked, OnHideUnity);
+        }
+    }
+
+    void SetInitWithoutBTNClicked()
+    {
+        showHideFBUIs(FB.IsLoggedIn);
+    }
+
+
+    void SetInit()
+    {
+        Debug.Log("FB is Init");
+        if (FB.IsLoggedIn)
+        {
+            Debug.Log("FB is Logged In");
+        }
+        else
+        {
+            Debug.Log("FB is Logged Out");
+            FbLogin();
+        }
+    }
+
+    void OnHideUnity(bool isGameShow)
+    {
+        if (!isGameShow)
+        {
+            Time.timeScale = 0;
+        }
+        else
+        {
+            Time.timeScale = 1;
+        }
+    }
+
+   public void FBLoginBTNClicked()
+    {
+        if (FB.IsInitialized)
+        {
+            FB.ActivateApp();
+            FbLogin();
+        }
+        else
+        {
+            FB.Init(SetInit, OnHideUnity);
+        }
+    }
+
+    public void FbLogin()
+    {
+        IEnumerable<string> permissions;
+        List<string> list = new List<string>();
+        list.Add("public_profile");
+        list.Add("email");
+
+        permissions = list;
+        FB.LogInWithReadPermissions(permissions, AuthCallback);
+    }
+
+
+    void AuthCallback(ILoginResult result)
+    {
+        showHideFBUIs(FB.IsLoggedIn);
+    }
+
+    void showHideFBUIs(bool isLoggedIn)
+    {
+        if (isLoggedIn)
+        {
+            if (DontShowWlcome == 0)
+            {
+                UIFBLoggedIn.SetActive(true);
+            }
+           
+            UFBIFirstFBLOgin.SetActive(false);
+            FB.API("/me", HttpMethod.GET, FetchProfileCallback, new Dictionary<string, string>());       
+        }
+        else
+        {
+            UIFBLoggedIn.SetActive(false);
+            UFBIFirstFBLOgin.SetActive(true);
+        }
+    }
+
+    void FetchProfileCallback(IGraphResult result) 
+    {          
+        if (result.Error != null)
+        {
+            Debug.Log("Error getting User name");
+            FB.API("/me", HttpMethod.GET, FetchProfileCallback, new Dictionary<string, string>());        
+            return;
+        }
+        IDictionary<string, object> info = result.ResultDictionary;
+        Dictionary<string, object> data = (Dictionary<string, object>)info;
+
+        FBUserName = data["name"].ToString();
+        FBUserID = data["id"].ToString();
+
+        PlayerPrefs.SetString("FBUserID", FBUserID);
+        PlayerPrefs.SetString("FBUserName", FBUserName);
+        PlayerPrefs.Save();
+
+        GetComponent<FireBaseScript>().SearchForFBID();
+        StartCoroutine(SetFBPhotoAndImage());
+    }
+
+    IEnumerator SetFBPhotoAndImage()
+    {
+        TextMesh userText = UIFBUserName.GetComponent<TextMesh>();
+        userText.text = "Welcome, "+ArabicFixer.Fix("" + FBUserName, true, true);
+
+        WWW www = new WWW("https://graph.facebook.com/" + FBUserID + "/picture?width=150&height=150&type=square");
+        yield return www;
+        UIFBUserImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+        UIFBUserImage.transform.localScale = new Vector2(1.7f, 1.7f);
+
+        UIFBLoggedIn.SetActive(true);
+        StartCoroutine(SetOnlinePhotoWithInternetCheck());
+        GetComponent<MainMenuManager>().SetOnlineChatPlayerName();
+        UserNameOnline.GetComponent<Text>().text = ArabicSupport.ArabicFixer.Fix(PlayerPrefs.GetString("FBUserName"));
+        //Login Part Done
+        UFBIFirstFBLOgin.SetActive(false);
+        PlayerPrefs.SetInt("DontShowWlcome", 1);
+        PlayerPrefs.Save();
+    }
+}
