@@ -508,7 +508,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour {
 	bool InnerBestPlaceCondition1stMINE( int FirstPlacesKey , int SocendPlaceKey  , int ThirdPlaceKey , int MillKeyAndFound ){
 		if ( (PlacesKeys[FirstPlacesKey] == 2 && PlacesKeys[SocendPlaceKey] == 2  ) || ((PlacesKeys[FirstPlacesKey] == 2 && PlacesKeys[ThirdPlaceKey] == 2  ) || (PlacesKeys[SocendPlaceKey] == 2 && PlacesKeys[ThirdPlaceKey] == 2) )  ){
 			
-			if (!MillFound [1] && PlacesKeys [FirstPlacesKey] != 1 && PlacesKeys [SocendPlaceKey] != 1 && PlacesKeys [ThirdPlaceKey] != 1 ) {
+			if (!MillFound [MillKeyAndFound] && PlacesKeys [FirstPlacesKey] != 1 && PlacesKeys [SocendPlaceKey] != 1 && PlacesKeys [ThirdPlaceKey] != 1 ) {
 				return true ;
 			} 
 

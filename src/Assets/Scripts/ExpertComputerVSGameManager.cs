@@ -168,7 +168,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour {
 
     bool InnerBestPlaceCondition1stOTHER(int FirstPlacesKey, int SocendPlaceKey, int ThirdPlaceKey, int MillKeyAndFound) {
         if (PlacesKeys[FirstPlacesKey] == (int)PointState.Player && PlacesKeys[SocendPlaceKey] == (int)PointState.Player || PlacesKeys[FirstPlacesKey] == (int)PointState.Player && PlacesKeys[ThirdPlaceKey] == (int)PointState.Player || PlacesKeys[SocendPlaceKey] == (int)PointState.Player && PlacesKeys[ThirdPlaceKey] == (int)PointState.Player) {
-            if (!MillFound[1] && PlacesKeys[FirstPlacesKey] != (int)PointState.Comp && PlacesKeys[SocendPlaceKey] != (int)PointState.Comp && PlacesKeys[ThirdPlaceKey] != (int)PointState.Comp) {
+            if (!MillFound[MillKeyAndFound] && PlacesKeys[FirstPlacesKey] != (int)PointState.Comp && PlacesKeys[SocendPlaceKey] != (int)PointState.Comp && PlacesKeys[ThirdPlaceKey] != (int)PointState.Comp) {
                 return true;
             }
         }
