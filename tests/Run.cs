@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -38,5 +40,29 @@ static class Run
     public static void NoErrors()
     {
         Assert.Empty(Engine.Errors);
+    }
+
+    /// <summary>Starts another run of the example as its own process (another phone), in real time, with the
+    /// given script and settings; the web folder is the project's.</summary>
+    public static Process Phone(string script, Dictionary<string, string> settings)
+    {
+        string dll = typeof(Program).Assembly.Location;
+        var info = new ProcessStartInfo("dotnet", "\"" + dll + "\"") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+        info.Environment["BRW_REAL_TIME"] = "1";
+        info.Environment["BRW_WEB_DIR"] = Path.Combine(Root, "web");
+        foreach (var setting in settings) info.Environment[setting.Key] = setting.Value;
+        Process phone = Process.Start(info);
+        phone.StandardInput.Write(script);
+        phone.StandardInput.Close();
+        return phone;
+    }
+
+    /// <summary>Waits for a phone's run to end and gives what it printed.</summary>
+    public static string Output(Process phone)
+    {
+        var error = phone.StandardError.ReadToEndAsync();
+        string output = phone.StandardOutput.ReadToEnd();
+        if (!phone.WaitForExit(120000)) phone.Kill();
+        return output + error.Result;
     }
 }

@@ -64,9 +64,20 @@ namespace UnityEngine
 
         public static void PressEscape() { pendingEscape = true; }
 
+        /// <summary>Runs frames for the given game time; with the setting BRW_REAL_TIME, at the pace of the clock
+        /// (for two runs that play each other).</summary>
         public static void Run(float seconds)
         {
-            for (float t = 0; t < seconds - Step / 2 && !QuitRequested; t += Step) Frame();
+            bool realTime = Setting("BRW_REAL_TIME") != null;
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            int frames = 0;
+            for (float t = 0; t < seconds - Step / 2 && !QuitRequested; t += Step)
+            {
+                Frame();
+                frames++;
+                if (realTime && clock.Elapsed.TotalSeconds < frames * Step)
+                    System.Threading.Thread.Sleep(TimeSpan.FromSeconds(frames * Step - clock.Elapsed.TotalSeconds));
+            }
         }
 
         public static void Frame()
