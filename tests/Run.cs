@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -12,11 +13,9 @@ static class Run
 {
     public static readonly string Root = FindRoot();
 
-    static string FindRoot()
+    static string FindRoot([CallerFilePath] string source = "")
     {
-        string dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "Brwanjeya.slnx"))) dir = Path.GetDirectoryName(dir);
-        return dir;
+        return Path.GetDirectoryName(Path.GetDirectoryName(source));
     }
 
     /// <summary>Starts a run on a new phone, or on the given device folder (the same phone again).</summary>
