@@ -94,7 +94,7 @@ public class GameManagerLocal : NetworkBehaviour
     //*********************************************************************
     public float StartGameCounter = 0;   //---> for smooth start
 
-    private ShowManagerScript showmanagerscript;  //--> to disable input on InApp Windows
+    protected ShowManagerScript showmanagerscript;  //--> to disable input on InApp Windows
 
     public float MoveSpeed;
 
@@ -1357,7 +1357,7 @@ public class GameManagerLocal : NetworkBehaviour
         }
     }
 
-    private bool CheckForStones4RemoveOtherThanMillsStones()       //just to 2 player for calling when there just no mill stone and we have some stones
+    protected bool CheckForStones4RemoveOtherThanMillsStones()       //just to 2 player for calling when there just no mill stone and we have some stones
     {
         for (int i = 1; i < PlacesKeys.Length; i++)
         {
@@ -1760,7 +1760,7 @@ public class GameManagerLocal : NetworkBehaviour
 
 
 
-    private bool CheckStoneMillRemovable(int PlaceNo4Remove)             //checks if selected stone is mill or not
+    protected bool CheckStoneMillRemovable(int PlaceNo4Remove)             //checks if selected stone is mill or not
     {
         if (PlaceNo4Remove == 1)
         {
