@@ -49,7 +49,13 @@ public static class Program
             if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
         foreach (PropertyInfo p in type.GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
             if (p.SetMethod != null && p.GetIndexParameters().Length == 0) p.SetValue(null, p.PropertyType.IsValueType ? Activator.CreateInstance(p.PropertyType) : null);
-        if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+        if (type.TypeInitializer == null) return;
+        // Reflection does not run a type initializer a second time; a call from IL does.
+        var init = new System.Reflection.Emit.DynamicMethod("cctor", null, Type.EmptyTypes, type.Module, true);
+        System.Reflection.Emit.ILGenerator il = init.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Call, type.TypeInitializer);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        init.Invoke(null, null);
     }
 
     public static void Execute(string line)

@@ -1,0 +1,108 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Against the computer: scene 1 at level 1, the player's stones X (player 1), the computer's O (player 2).
+public class ComputerTests
+{
+    static ExpertComputerVSGameManager StartGame(string device = null)
+    {
+        Run.Start(device);
+        Run.Do("call MainShowManager OnePlayerBTN", "wait 3");
+        return (ExpertComputerVSGameManager)Program.Manager();
+    }
+
+    /// <summary>Lays out a position of the moving phase ('X', 'O' or '.' for places 1-24) and lets the game hand the
+    /// turn to the given player.</summary>
+    static ExpertComputerVSGameManager Position(string board, int turn)
+    {
+        ExpertComputerVSGameManager gm = StartGame();
+        int x = 1, o = 10;
+        for (int place = 1; place <= 24; place++)
+        {
+            char c = board[place - 1];
+            gm.PlacesKeys[place] = c == 'X' ? 1 : c == 'O' ? 2 : 0;
+            if (c == '.') continue;
+            GameObject stone = gm.StonesGO[c == 'X' ? x++ : o++];
+            Vector3 at = gm.PlacesGO[place].transform.position;
+            stone.name = place.ToString();
+            stone.transform.position = new Vector3(at.x, 1, at.z);
+        }
+        for (; x <= 9; x++) gm.StonesGO[x].name = "OUT";
+        for (; o <= 18; o++) gm.StonesGO[o].name = "OUT";
+        gm.FirstPlayerStonesOrder = 10;
+        gm.SocendPlayerStonesOrder = 19;
+        gm.FirstPlayrStonesCounter = board.Count(c => c == 'X');
+        gm.SocendPlayrStonesCounter = board.Count(c => c == 'O');
+        gm.PlayerRole = turn == 1 ? 2 : 1;
+        gm.Phase = 5;   // the game hands the turn over
+        Run.Do("wait 0.5");
+        return gm;
+    }
+
+    [Fact]
+    public void AGameEndsWithTheScoreSavedAndTheNextGameStartsFromIt()
+    {
+        // a whole game from the menu, the player's clicks as a run recorded them: the computer is left with two stones
+        string device = Run.Start(seed: 2);
+        Run.Do(File.ReadAllLines(Path.Combine(Run.Root, "tests", "ComputerGame.txt")));
+        ExpertComputerVSGameManager gm = (ExpertComputerVSGameManager)Program.Manager();
+        Assert.Equal(6, gm.Phase);
+        Assert.Equal(2, gm.SocendPlayrStonesCounter);
+        Assert.Equal(50f, float.Parse(new StandardEncryptor().Decrypt(PlayerPrefs.GetString("Score"))));
+        Assert.Contains("Plus50GO [isShow]", Program.Screen());
+        Run.NoErrors();
+
+        StartGame(device);
+        Assert.Equal("50", GameObject.Find("ScoreText").GetComponent<TextMesh>().text);
+    }
+
+    [Fact]
+    public void AMillTakesAFreeStoneButNotOneInAMill()
+    {
+        ExpertComputerVSGameManager gm = Position("XX.X....O...O...OOO.....", 1);
+        Run.Do("click 4", "wait 0.5", "click 3", "wait 1.5");
+        Assert.Equal(4, gm.Phase);
+        Run.Do("click 17", "wait 1");
+        Assert.Equal("17", gm.StonesGO[12].name);
+        Assert.Equal(5, gm.SocendPlayrStonesCounter);
+        Run.Do("click 9", "wait 2");
+        Assert.Equal("OUT", gm.StonesGO[10].name);
+        Assert.Equal(4, gm.SocendPlayrStonesCounter);
+        Assert.NotEqual(4, gm.Phase);
+        Run.NoErrors();
+    }
+
+    [Fact]
+    public void APlayerWithNoMoveLoses()
+    {
+        // the computer's stones on 1-2-3 are shut in; the player's move leaves it no move
+        ExpertComputerVSGameManager gm = Position("OOOX...X.X.........X....", 1);
+        Run.Do("click 20", "wait 0.5", "click 21", "wait 2");
+        Assert.Equal(6, gm.Phase);
+        Assert.Equal(2, gm.SocendPlayrStonesCounter);
+        Run.NoErrors();
+    }
+
+    [Fact]
+    public void EachMoveIsWrittenToTheMovesDatabaseAndFoundAgain()
+    {
+        ExpertComputerVSGameManager gm = StartGame();
+        string empty = gm.GetBoardState();
+        Run.Do("click 1", "wait 2");
+        Move move = new DataService("Moves.db").GetMatchedBoard(empty).Single();
+        Assert.Equal(1, move.Player);
+        Assert.Equal(1, move.To);
+        Run.NoErrors();
+    }
+
+    [Fact]
+    public void TheComputerClosesAMillByAMoveWhileItsMillOneTwoThreeStands()
+    {
+        ExpertComputerVSGameManager gm = Position("OOO.OO.O....X.......X..X", 2);
+        Run.Do("wait 3");
+        Assert.Equal(2, gm.PlacesKeys[7]);
+        Run.NoErrors();
+    }
+}
