@@ -1,6 +1,6 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity), a sign-in service that is not rebuilt: Init calls
-// back at once; LogInWithReadPermissions signs in the user that the setting BRW_FB_USER names as "id:name", and
-// no one when it is unset; API("/me") answers that user's id and name.
+// back at once, signed in if this device signed that user in before; LogInWithReadPermissions signs in the user
+// that the setting BRW_FB_USER names as "id:name", and no one when it is unset; API("/me") answers that user.
 using System.Collections.Generic;
 
 namespace Facebook.Unity
@@ -39,9 +39,13 @@ namespace Facebook.Unity
             }
         }
 
+        // The sign-in this device keeps, as the SDK keeps its access token.
+        static string Session { get { return System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "facebook-session"); } }
+
         public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity = null, string authResponse = null)
         {
             IsInitialized = true;
+            IsLoggedIn = User != null && System.IO.File.Exists(Session) && System.IO.File.ReadAllText(Session) == User[0];
             if (onInitComplete != null) onInitComplete();
         }
 
@@ -50,6 +54,7 @@ namespace Facebook.Unity
         public static void LogInWithReadPermissions(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
         {
             IsLoggedIn = User != null;
+            if (IsLoggedIn) System.IO.File.WriteAllText(Session, User[0]);
             callback(new Result { Error = IsLoggedIn ? null : "Login cancelled", ResultDictionary = new Dictionary<string, object>() });
         }
 

@@ -670,6 +670,7 @@ public class MainMenuManager : MonoBehaviour
 	{
 		audioSrc.PlayOneShot (BtnClickedFX);
 		TutorialNumber = 1;
+		TutorialSlider ();
 		TutorialGO.SetActive (false);
 	}
 
