@@ -1,5 +1,5 @@
 // Stand-ins for the Google Mobile Ads SDK (GoogleMobileAds.Api) and the Chartboost SDK (ChartboostSDK), ad
-// services that are not rebuilt: requests are taken and no ad ever loads, so nothing is shown.
+// services that are not rebuilt: requests are taken (and printed) and no ad ever loads, so nothing is shown.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -23,7 +23,7 @@ namespace GoogleMobileAds.Api
     {
         public event EventHandler<EventArgs> OnAdLoaded;
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
-        public void LoadAd(AdRequest request) { }
+        public void LoadAd(AdRequest request) { Console.WriteLine("Ads: banner requested, none loads"); }
         public void Show() { }
         public void Hide() { }
         public void Destroy() { }
@@ -40,7 +40,7 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         public InterstitialAd(string adUnitId) { }
-        public void LoadAd(AdRequest request) { }
+        public void LoadAd(AdRequest request) { Console.WriteLine("Ads: interstitial requested, none loads"); }
         public bool IsLoaded() { return false; }
         public void Show() { }
         public void Destroy() { }
@@ -59,7 +59,7 @@ namespace ChartboostSDK
     public static class Chartboost
     {
         public static void setAutoCacheAds(bool autoCacheAds) { }
-        public static void cacheInterstitial(CBLocation location) { }
+        public static void cacheInterstitial(CBLocation location) { Console.WriteLine("Chartboost: interstitial asked for, none comes"); }
         public static bool hasInterstitial(CBLocation location) { return false; }
         public static void showInterstitial(CBLocation location) { }
     }

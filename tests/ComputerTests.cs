@@ -6,18 +6,18 @@ using Xunit;
 // Against the computer: scene 1 at level 1, the player's stones X (player 1), the computer's O (player 2).
 public class ComputerTests
 {
-    static ExpertComputerVSGameManager StartGame(string device = null)
+    internal static ExpertComputerVSGameManager StartGame(string device = null)
     {
         Run.Start(device);
         Run.Do("call MainShowManager OnePlayerBTN", "wait 3");
         return (ExpertComputerVSGameManager)Program.Manager();
     }
 
-    /// <summary>Lays out a position of the moving phase ('X', 'O' or '.' for places 1-24) and lets the game hand the
-    /// turn to the given player.</summary>
-    static ExpertComputerVSGameManager Position(string board, int turn)
+    /// <summary>Lays out a position of the moving phase ('X', 'O' or '.' for places 1-24) in the game on the screen
+    /// and lets the game hand the turn to the given player.</summary>
+    internal static ExpertComputerVSGameManager Position(string board, int turn)
     {
-        ExpertComputerVSGameManager gm = StartGame();
+        ExpertComputerVSGameManager gm = (ExpertComputerVSGameManager)Program.Manager();
         int x = 1, o = 10;
         for (int place = 1; place <= 24; place++)
         {
@@ -61,6 +61,7 @@ public class ComputerTests
     [Fact]
     public void AMillTakesAFreeStoneButNotOneInAMill()
     {
+        StartGame();
         ExpertComputerVSGameManager gm = Position("XX.X....O...O...OOO.....", 1);
         Run.Do("click 4", "wait 0.5", "click 3", "wait 1.5");
         Assert.Equal(4, gm.Phase);
@@ -78,6 +79,7 @@ public class ComputerTests
     public void APlayerWithNoMoveLoses()
     {
         // the computer's stones on 1-2-3 are shut in; the player's move leaves it no move
+        StartGame();
         ExpertComputerVSGameManager gm = Position("OOOX...X.X.........X....", 1);
         Run.Do("click 20", "wait 0.5", "click 21", "wait 2");
         Assert.Equal(6, gm.Phase);
@@ -100,6 +102,7 @@ public class ComputerTests
     [Fact]
     public void TheComputerClosesAMillByAMoveWhileItsMillOneTwoThreeStands()
     {
+        StartGame();
         ExpertComputerVSGameManager gm = Position("OOO.OO.O....X.......X..X", 2);
         Run.Do("wait 3");
         Assert.Equal(2, gm.PlacesKeys[7]);
