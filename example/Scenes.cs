@@ -243,6 +243,7 @@ public static class Scenes
             s.ScorePanel = Window("ScorePanel", ui.transform);
             s.ScorePanel.GetComponent<SpriteRenderer>().color = Color.clear;
             Fill(s, ui.transform, new Dictionary<string, int> { { "EndWindowImage", 2 }, { "BTNS", 3 }, { "HoverProfileImage", 2 } });
+            s.WaitingLocalWindow.SetActive(level > 1);
         });
         show.AddComponentBuilt<FBHolder4Invite>(fb =>
         {
