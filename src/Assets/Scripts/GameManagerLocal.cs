@@ -299,7 +299,7 @@ public class GameManagerLocal : NetworkBehaviour
     }
 
 
-    public void SetStonesFirstPhase()
+    public virtual void SetStonesFirstPhase()
     {
         if (CourotinDone)
         {
@@ -636,7 +636,7 @@ public class GameManagerLocal : NetworkBehaviour
         SmoothMove(true);
     }
 
-    public void SetStonePlacePhase()
+    public virtual void SetStonePlacePhase()
     {
         if ((Network.isServer && PlayerRole == 1) || (!Network.isServer && PlayerRole == 2))
         {
@@ -1090,7 +1090,7 @@ public class GameManagerLocal : NetworkBehaviour
             }
         }
     }
-    public void RemovePhase()
+    public virtual void RemovePhase()
     {
         if (!ShowSignsOnce)
         {
@@ -1241,7 +1241,7 @@ public class GameManagerLocal : NetworkBehaviour
     ////////////////////////////End Of Normal Gameplay Section///////////////////////////
     ////////////////////////////////////////////////////////////////////////////////////
 
-    public void EndGamePhase()
+    public virtual void EndGamePhase()
     {
         if (Network.isServer)
         {
@@ -2098,7 +2098,7 @@ public class GameManagerLocal : NetworkBehaviour
 
     }
 
-    public void CheckIfHeCanMove()            //True for loss
+    public virtual void CheckIfHeCanMove()            //True for loss
     {
         if (!Finished)
         {

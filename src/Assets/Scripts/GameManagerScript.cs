@@ -23,49 +23,11 @@ public class GameManagerScript : GameManagerLocal
         }
     }
 
-    public new void Update()
+    public override void EndGamePhase()          // the end, shown by ShowManagerScript; no score on one phone
     {
-        if (StartGameCounter < 1)                                         //wait 1 sec
-        {
-            StartGameCounter += 1 * Time.deltaTime;
-        }
-
-        if (StartGameCounter >= 1 && !StartGameCounteronce)
-        {
-            Phase = 0;
-            StartGameCounteronce = true;
-        }
-
-        switch (Phase)                                                      //Director
-        {
-            case 0:
-                SetStonesFirstPhase();
-                break;
-            case 1:
-                CheckIfHeCanMove();
-                if (Phase == 1)
-                {
-                    StoneChoosePhase();
-                }
-                break;
-            case 2:
-                StoneChoosePhase();
-                SetStonePlacePhase();
-                break;
-            case 3:
-                CheckMillPhase();
-                break;
-            case 4:
-                RemovePhase();
-                break;
-            case 5:
-                ChangeTurnsPhase();
-                break;
-            // 6: the end, shown by ShowManagerScript; no score on one phone
-        }
     }
 
-    public new void SetStonesFirstPhase()
+    public override void SetStonesFirstPhase()
     {
         int order = PlayerRole == 1 ? FirstPlayerStonesOrder : SocendPlayerStonesOrder;
 
@@ -115,7 +77,7 @@ public class GameManagerScript : GameManagerLocal
         }
     }
 
-    public new void SetStonePlacePhase()
+    public override void SetStonePlacePhase()
     {
         ShowAvailabePlaces(int.Parse(ChoosedPlace4Available.transform.name));      //--->  Show Available Places
 
@@ -144,7 +106,7 @@ public class GameManagerScript : GameManagerLocal
         }
     }
 
-    public new void RemovePhase()
+    public override void RemovePhase()
     {
         ThereisMill = false;                                          //make ThereisMill flag 0 to go phase5 if no mill any more
         if (!ShowSignsOnce)
@@ -208,13 +170,8 @@ public class GameManagerScript : GameManagerLocal
         AfterRemoveCounter = 0.001f;   // start moving by flag
     }
 
-    public new void CheckIfHeCanMove()            // once a turn: no move for him makes his loss
+    public override void CheckIfHeCanMove()            // once a turn: no move for him makes his loss
     {
-        if (Finished)
-        {
-            return;
-        }
-
         for (int i = 1; i < PlacesKeys.Length; i++)
         {
             if (PlacesKeys[i] == PlayerRole)
@@ -233,8 +190,6 @@ public class GameManagerScript : GameManagerLocal
             PlacesGO[a].GetComponent<SpriteRenderer>().color = Color.clear;
             PlacesGO[a].transform.GetChild(0).gameObject.SetActive(false);
         }
-        Finished = true;                      // GameManagerLocal's own check in StoneChoosePhase sees it done
-
         if (!HeCanMove)
         {
             if (PlayerRole == 1)
