@@ -19,16 +19,6 @@ public class GameWindowTests
         Run.Do("click 20", "wait 0.5", "click 21");
     }
 
-    static string Printed(params string[] lines)
-    {
-        TextWriter console = Console.Out;
-        var output = new StringWriter();
-        Console.SetOut(output);
-        try { Run.Do(lines); }
-        finally { Console.SetOut(console); }
-        return output.ToString();
-    }
-
     [Fact]
     public void PauseBlocksTheBoardUntilBackAndEscapeDoesBoth()
     {
@@ -127,7 +117,7 @@ public class GameWindowTests
         Run.Do("call ShowManager LaterBTNClicked");
         Assert.False(Show().RateUSWinow.activeSelf);
 
-        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.TalviVan.brwanjeya", Printed("call ShowManager RateUSBTNClicked"));
+        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.TalviVan.brwanjeya", Run.Printed("call ShowManager RateUSBTNClicked"));
         Assert.Equal(7f, PlayerPrefs.GetFloat("RateCounter"));
         Run.NoErrors();
     }
@@ -136,7 +126,7 @@ public class GameWindowTests
     public void ShareSavesTheScreenAndSendsTheIntentOrShowsTheNoInternetWindow()
     {
         ComputerTests.StartGame();
-        string printed = Printed("call ShowManager ShareAndCheckInternet", "wait 0.5");
+        string printed = Run.Printed("call ShowManager ShareAndCheckInternet", "wait 0.5");
         string png = Directory.GetFiles(Application.persistentDataPath, "*.png").Single();
         byte[] header = File.ReadAllBytes(png).Take(24).ToArray();
         Assert.Equal((int)(Screen.width * 0.8f), header[16] << 24 | header[17] << 16 | header[18] << 8 | header[19]);

@@ -36,17 +36,6 @@ public class MenuTests
         return FirebaseDatabase.DefaultInstance.RootReference.Child(path);
     }
 
-    /// <summary>What the commands print (the stand-ins print OpenURL, Quit and Android's calls).</summary>
-    static string Printed(params string[] lines)
-    {
-        TextWriter console = Console.Out;
-        var output = new StringWriter();
-        Console.SetOut(output);
-        try { Run.Do(lines); }
-        finally { Console.SetOut(console); }
-        return output.ToString();
-    }
-
     static bool Shown(GameObject window) { return window.activeInHierarchy; }
 
     // ---- how to play
@@ -130,7 +119,7 @@ public class MenuTests
         Assert.False(menu.QuitWindowGO.activeSelf);
         Assert.False(Engine.QuitRequested);
         Run.Do("escape");
-        Assert.Contains("Application.Quit", Printed("call MainShowManager YesQuitBTN"));
+        Assert.Contains("Application.Quit", Run.Printed("call MainShowManager YesQuitBTN"));
         Assert.True(Engine.QuitRequested);
         Run.NoErrors();
     }
@@ -192,7 +181,7 @@ public class MenuTests
         Assert.False(menu.PleaseWaitWindowFather.transform.GetChild(0).gameObject.activeSelf);
 
         Assert.Contains("Application.OpenURL https://play.google.com/store/apps/details?id=com.example.boardgame",
-            Printed("call MainShowManager UpdateNOW"));
+            Run.Printed("call MainShowManager UpdateNOW"));
         Run.Do("call MainShowManager UpdateNOWXBTN");
         Assert.False(menu.UpdateWindowsGO.activeSelf);
 
@@ -209,7 +198,7 @@ public class MenuTests
         MainMenuManager menu = Menu();
         foreach (string button in new[] { "LocalBTN", "OnlineBTN", "ShareBTNClicked", "FBLoginClicked" })
         {
-            string printed = Printed("call MainShowManager " + button, "wait 1");
+            string printed = Run.Printed("call MainShowManager " + button, "wait 1");
             Assert.True(menu.NoInternetWindow.activeSelf, button);
             Assert.False(menu.PleaseWaitWindowFather.transform.GetChild(0).gameObject.activeSelf, button);
             Assert.DoesNotContain("Android:", printed);
@@ -228,7 +217,7 @@ public class MenuTests
     public void ShareSendsAndroidsShareIntentWithTheStoreLink()
     {
         Start();
-        string printed = Printed("call MainShowManager ShareBTNClicked", "wait 0.1");
+        string printed = Run.Printed("call MainShowManager ShareBTNClicked", "wait 0.1");
         string link = "https://play.google.com/store/apps/details?id=com.example.boardgame";
         Assert.Contains("setAction(\"android.content.Intent.ACTION_SEND\")", printed);
         Assert.Contains("putExtra(\"android.content.Intent.EXTRA_SUBJECT\", \"" + link + "\")", printed);

@@ -36,6 +36,17 @@ static class Run
         foreach (string line in lines) Program.Execute(line);
     }
 
+    /// <summary>Runs the commands and gives what they printed (the stand-ins print OpenURL, Quit and Android's calls).</summary>
+    public static string Printed(params string[] lines)
+    {
+        TextWriter console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try { Do(lines); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
     public static void NoErrors()
     {
         Assert.Empty(Engine.Errors);
