@@ -169,14 +169,15 @@ namespace UnityEngine
             Deliver();
         }
 
-        /// <summary>Delivers the received RPCs whose object is there; the others wait (a scene still loading).</summary>
+        /// <summary>Delivers the received RPCs whose object is there and started; the others wait (a scene still loading).</summary>
         static void Deliver()
         {
             foreach (var p in pending.ToList())
             {
                 if (!pending.Contains(p)) continue;   // a script disconnected meanwhile
                 string path = p.message.GetProperty("path").GetString(), name = p.message.GetProperty("name").GetString();
-                List<GameObject> targets = Engine.AllObjects().Where(g => PathOf(g) == path && g.GetComponent<NetworkView>() != null).ToList();
+                List<GameObject> targets = Engine.AllObjects().Where(g => PathOf(g) == path && g.GetComponent<NetworkView>() != null
+                    && g.components.OfType<MonoBehaviour>().All(b => b.started || !b.enabled)).ToList();
                 if (targets.Count == 0 && Environment.TickCount64 < p.due) continue;
                 pending.Remove(p);
                 if (targets.Count == 0) { Console.Error.WriteLine("Network: no object " + path + " for RPC " + name); continue; }

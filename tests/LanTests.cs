@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Two phones on a LAN (scene 2, GameManagerLocal): this run creates the game and plays X (the server),
+/// another run (Run.Phone) joins it and plays O; both in real time over loopback, the master server a shared folder.</summary>
+public class LanTests : IDisposable
+{
+    // Each action of the game in its own slot on both phones, long enough for the other phone to show it; a click is
+    // a frame that the clock does not wait for.
+    const string Slot = "wait 0.6";
+
+    static readonly string[] Create = { "call MainShowManager LocalBTN", "wait 1", "call MainShowManager CreateGameBTN" };
+    // The join polls the host list for three seconds and connects: the joining phone's time is then the creator's.
+    static readonly string[] Join = { "call MainShowManager LocalBTN", "wait 1", "call MainShowManager JoinGameBTN", "wait 3", "wait 1.5" };
+
+    // X fills the outer ring, a mill on stones 3, 5, 7 and 8, and takes O's inner stones; O places on odd places of
+    // the inner and middle rings. Then X opens and closes the mill 1-2-3 by 2-10-2 while O walks 9-16-9 and 15-16-15,
+    // taking 17, 16 and 11: O is left with two stones.
+    static readonly string[] Game =
+    {
+        "X 1", "O 17", "X 2", "O 19", "X 3", "X 17", "O 21", "X 4", "O 23", "X 5", "X 19",
+        "O 9", "X 6", "O 11", "X 7", "X 21", "O 13", "X 8", "X 23", "O 15", "X 20", "O 17",
+        "X 2 10", "O 9 16", "X 10 2", "X 17", "O 16 9", "X 2 10", "O 9 16", "X 10 2", "X 16",
+        "O 15 16", "X 2 10", "O 16 15", "X 10 2", "X 11",
+    };
+
+    readonly string folder = Directory.CreateTempSubdirectory("lan").FullName;
+    readonly Dictionary<string, string> shared = new Dictionary<string, string>();
+
+    public LanTests()
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        shared["BRW_NETWORK_PORT"] = ((IPEndPoint)free.LocalEndpoint).Port.ToString();
+        free.Stop();
+        shared["BRW_MASTER_SERVER_DIR"] = Path.Combine(folder, "masterserver");
+        foreach (var setting in shared) Environment.SetEnvironmentVariable(setting.Key, setting.Value);
+    }
+
+    public void Dispose()
+    {
+        Network.Disconnect();
+        foreach (string key in shared.Keys.Append("BRW_REAL_TIME")) Environment.SetEnvironmentVariable(key, null);
+    }
+
+    /// <summary>This run creates a game in real time; the other phone, started first, joins it with its script.</summary>
+    Process CreateAndJoin(IEnumerable<string> otherPhone)
+    {
+        Environment.SetEnvironmentVariable("BRW_REAL_TIME", "1");
+        Run.Start();
+        var settings = new Dictionary<string, string>(shared)
+        {
+            { "BRW_DEVICE_DIR", Path.Combine(folder, "phone2") }, { "BRW_DEVICE_ID", "phone-2" }, { "BRW_RANDOM_SEED", "2" },
+        };
+        Process phone = Run.Phone(string.Join("\n", Join.Concat(otherPhone).Append("quit")) + "\n", settings);
+        Run.Do(Create);
+        Until(() => Network.connections.Length > 0, 10);
+        Run.Do("wait 1.5");
+        return phone;
+    }
+
+    static void Until(Func<bool> done, float seconds)
+    {
+        for (float t = 0; !done(); t += Engine.Step)
+        {
+            Assert.True(t < seconds, "timed out");
+            Run.Do("wait 0.0333");
+        }
+    }
+
+    /// <summary>The game as one player's script: his clicks in his slots, waits in the other's.</summary>
+    static List<string> Turns(string player, int from, int to)
+    {
+        var lines = new List<string>();
+        foreach (string action in Game.Skip(from).Take(to - from))
+        {
+            string[] words = action.Split(' ');
+            if (words[0] == player) lines.AddRange(words.Skip(1).Select(place => "click " + place));
+            lines.Add(Slot);
+        }
+        return lines;
+    }
+
+    /// <summary>The boards printed (from the manager's line through the stones in hand).</summary>
+    static List<string> Boards(string printed)
+    {
+        var boards = new List<string>();
+        string[] lines = printed.Split('\n');
+        for (int i = 0; i < lines.Length; i++)
+            if (lines[i].StartsWith("GameManagerLocal"))
+                boards.Add(string.Join("\n", lines.Skip(i).TakeWhile(l => !l.StartsWith("  (X first"))));
+        return boards;
+    }
+
+    static List<string> Prints(string printed)
+    {
+        return printed.Split("--- scene").Skip(1).ToList();
+    }
+
+    static ShowManagerScript Show()
+    {
+        return GameObject.Find("ShowManager").GetComponent<ShowManagerScript>();
+    }
+
+    [Fact]
+    public void TwoPhonesPlayALanGameToItsEndWithTheScores()
+    {
+        // O prints after X's first mill has taken 17, and at the end; accepts X's play again and prints the new game.
+        var o = Turns("O", 0, 6).Append("print").Concat(Turns("O", 6, Game.Length))
+            .Concat(new[] { "wait 5.6", "print", "call ShowManager YesRequestBTN", "wait 2.5", "print", "wait 1" });
+        Process phone = CreateAndJoin(o);
+
+        Run.Do(Turns("X", 0, 6).ToArray());
+        string afterMill = Program.Screen();
+        Run.Do(Turns("X", 6, Game.Length).ToArray());
+        GameManagerLocal gm = Assert.IsType<GameManagerLocal>(Program.Manager());
+        ShowManagerScript show = Show();
+        Until(() => show.BTNS[0].GetComponent<Animator>().GetBool("BtnShow"), 8);
+        string end = Program.Screen();
+        Assert.Equal(6, gm.Phase);
+        Assert.Contains("taken: X 0, O 7", end);
+        Assert.Contains("EndWindowImage0 [isShow]", end);
+        Assert.Contains("Plus50GO [isShow]", end);
+        Assert.Equal(50, PlayerPrefs.GetFloat("PlayerOneScore_" + LocalScoreDB.UniqeID));
+        Assert.Equal(-25, PlayerPrefs.GetFloat("PlayerTwoeScore_" + LocalScoreDB.UniqeID));
+
+        Run.Do("call ShowManager PlayAgainAtGameEnd");
+        Assert.True(show.WaitingLocalWindow.activeSelf);
+        Until(() => Program.Manager() != gm && GameObject.Find("GamePlayScore").GetComponent<TextMesh>().text == "50p", 5);
+        Assert.Contains("OtherScore \"-25p\"", Program.Screen());
+        Assert.Equal(0, Assert.IsType<GameManagerLocal>(Program.Manager()).Phase);
+        Run.NoErrors();
+
+        List<string> printed = Prints(Run.Output(phone));
+        Assert.Equal(3, printed.Count);
+        Assert.Equal(Boards(afterMill)[0], Boards(printed[0])[0]);
+        Assert.Contains("taken: X 0, O 1", printed[0]);
+        Assert.Equal(Boards(end)[0], Boards(printed[1])[0]);
+        Assert.Contains("EndWindowImage1 [isShow]", printed[1]);
+        Assert.Contains("Negative25GO [isShow]", printed[1]);
+        Assert.Contains("RestartRequest [shown]", printed[1]);
+        Assert.Contains("in hand: X 9, O 9; taken: X 0, O 0", printed[2]);
+        Assert.Contains("GamePlayScore \"50p\"", printed[2]);
+        Assert.Contains("OtherScore \"-25p\"", printed[2]);
+        Assert.EndsWith("errors: 0\n", printed[2]);
+    }
+
+    // ---- what the LAN game rests on
+
+    [Fact]
+    public void AJoinWithNoGameCreatedShowsTheNoServerWindowForASecond()
+    {
+        Run.Start();
+        Run.Do(Join.Take(3).Append("wait 3.1").ToArray());
+        GameObject noServer = GameObject.Find("NetworkManager").GetComponent<NetworkManager>().NoserverGO;
+        Assert.True(noServer.activeSelf);
+        Assert.False(Network.isClient);
+        Run.Do("wait 1");
+        Assert.False(noServer.activeSelf);
+        Assert.Equal(0, Application.loadedLevel);
+        Run.NoErrors();
+    }
+
+    [Fact]
+    public void APlayAgainRequestRefusedShowsTheRefusalToTheOneWhoAsked()
+    {
+        Process phone = CreateAndJoin(new[] { "wait 0.5", "print", "call ShowManager NoRequestBTN", "print", "wait 4" });
+        GameManagerLocal gm = Assert.IsType<GameManagerLocal>(Program.Manager());
+        ShowManagerScript show = Show();
+        Run.Do("click 1", "wait 0.1", "call ShowManager PlayAgainAtGameEnd");
+        Assert.True(show.WaitingLocalWindow.activeSelf);
+        Until(() => show.RefuseWindow.activeSelf, 3);
+        Assert.False(show.WaitingLocalWindow.activeSelf);
+        Run.Do("wait 3");
+        Assert.False(show.RefuseWindow.activeSelf);
+        Assert.Same(gm, Program.Manager());
+        Assert.Equal(1, gm.PlacesKeys[1]);
+        Run.NoErrors();
+
+        List<string> printed = Prints(Run.Output(phone));
+        Assert.Contains("RestartRequest [shown]", printed[0]);
+        Assert.DoesNotContain("RestartRequest", printed[1]);
+        Assert.Contains("1X", printed[1]);
+    }
+
+    [Fact]
+    public void TheOtherPhoneLeavingMidGameEndsItForTheOneThatStays()
+    {
+        Process phone = CreateAndJoin(new[] { "wait 0.6", "click 17", "wait 0.5" });
+        GameManagerLocal gm = Assert.IsType<GameManagerLocal>(Program.Manager());
+        Run.Do("click 1");
+        Until(() => gm.Phase == 6, 3);
+        Assert.Equal(1, gm.PlacesKeys[1]);
+        Assert.Equal(2, gm.PlacesKeys[17]);
+        Assert.Contains("errors: 0", Run.Output(phone));
+        Run.Do("wait 1");
+        Assert.Equal(2, gm.SocendPlayrStonesCounter);
+        Assert.Contains("EndWindowImage0 [isShow]", Program.Screen());
+        Until(() => Application.loadedLevel == 0, 6);
+        Assert.False(Network.isServer);
+        Run.NoErrors();
+    }
+}
