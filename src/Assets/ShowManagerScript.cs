@@ -580,6 +580,8 @@ public void YesRestartBTN(bool Sound,bool OtherPlayerOut)
         else if (Application.loadedLevel == 3)
         {
             WaitingLocalWindow.SetActive(true);
+            reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player1").Child("BoardState").RemoveValueAsync();
+            reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player2").Child("BoardState").RemoveValueAsync();
             if (IamAMasterClient)
             {
                 reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player1").Child("ShowManager").Child("ShowRequestWindow").Child("ShowRequest").SetValueAsync(true);
