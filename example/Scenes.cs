@@ -27,7 +27,8 @@ public static class Scenes
     public static bool IsWindow(string name)
     {
         return Hidden.Contains(name) || name.StartsWith("TutorialScreen") || name == "LocalGameWindow" || name == "PleaseWaitWindow"
-            || name == "OnlineTypeWindow" || name == "WaitToJoinWindow" || name == "SplashScreen" || name == "WaitingLocalWindow";
+            || name == "OnlineTypeWindow" || name == "WaitToJoinWindow" || name == "SplashScreen" || name == "WaitingLocalWindow"
+            || name == "JoinChosenBTN";
     }
 
     public static void Register()
@@ -124,7 +125,7 @@ public static class Scenes
             m.TranceGO = Window("TranceGO", ui.transform);
             m.TutorialGO = Window("TutorialGO", ui.transform);
             m.TutorialScreens = Enumerable.Range(0, 8).Select(i => Window("TutorialScreen" + i, m.TutorialGO.transform)).ToArray();
-            for (int i = 2; i < 8; i++) m.TutorialScreens[i].SetActive(false);
+            for (int i = 0; i < 8; i++) m.TutorialScreens[i].SetActive(i == 1);
             m.ChatScreen = Window("ChatScreen", ui.transform);
             m.ChatTextArea = Window("ChatTextArea", m.ChatScreen.transform);
             Get<Text>(m.ChatTextArea);

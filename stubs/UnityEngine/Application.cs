@@ -147,7 +147,7 @@ namespace UnityEngine
     {
         readonly string description;
         public AndroidJavaObject(string className, params object[] args) : this(className, true) { Print("new " + className, args); }
-        AndroidJavaObject(string name, bool quiet) { description = name; }
+        protected AndroidJavaObject(string name, bool quiet) { description = name; }
 
         protected static void Print(string call, object[] args)
         {
@@ -171,6 +171,6 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        public AndroidJavaClass(string className) : base(className, new object[0]) { }
+        public AndroidJavaClass(string className) : base(className, true) { }
     }
 }
