@@ -28,7 +28,7 @@ public static class Scenes
     {
         return Hidden.Contains(name) || name.StartsWith("TutorialScreen") || name == "LocalGameWindow" || name == "PleaseWaitWindow"
             || name == "OnlineTypeWindow" || name == "WaitToJoinWindow" || name == "SplashScreen" || name == "WaitingLocalWindow"
-            || name == "JoinChosenBTN";
+            || name == "JoinChosenBTN" || name == "FBBTNMainMenu";
     }
 
     public static void Register()
