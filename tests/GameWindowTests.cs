@@ -7,11 +7,6 @@ using Xunit;
 // The windows of the game scene on one phone (scene 1, against the computer), by what their buttons call.
 public class GameWindowTests
 {
-    static ShowManagerScript Show()
-    {
-        return GameObject.Find("ShowManager").GetComponent<ShowManagerScript>();
-    }
-
     // The computer shut in on 1-2-3: the player's move 20 -> 21 ends the game, won.
     static void WinAGame()
     {
@@ -23,7 +18,7 @@ public class GameWindowTests
     public void PauseBlocksTheBoardUntilBackAndEscapeDoesBoth()
     {
         ExpertComputerVSGameManager gm = ComputerTests.StartGame();
-        ShowManagerScript show = Show();
+        ShowManagerScript show = Run.Show();
         Run.Do("call ShowManager PauseBTNClicked", "click 1", "wait 1");
         Assert.True(show.PauseMenu.activeSelf);
         Assert.True(show.BlockWindow.activeSelf);
@@ -44,7 +39,7 @@ public class GameWindowTests
     public void TheSoundButtonTurnsTheSoundOffAndOnAndDimsItself()
     {
         ComputerTests.StartGame();
-        ShowManagerScript show = Show();
+        ShowManagerScript show = Run.Show();
         Run.Do("call ShowManager AudioBTNClicked");
         Assert.True(AudioListener.pause);
         Assert.Equal(0.6f, show.AudioBTNGO.GetComponent<SpriteRenderer>().color.a);
@@ -80,7 +75,7 @@ public class GameWindowTests
     public void TheEndDarkensTheBoardShowsTheWindowAndPlayAgainStartsANewGame()
     {
         ComputerTests.StartGame();
-        ShowManagerScript show = Show();
+        ShowManagerScript show = Run.Show();
         AudioSource music = GameObject.Find("AudioListenerGo").GetComponent<AudioSource>();
         WinAGame();
         Run.Do("wait 1");
@@ -99,7 +94,7 @@ public class GameWindowTests
         Run.Do("call ShowManager PlayAgainAtGameEnd", "wait 2");
         ExpertComputerVSGameManager again = (ExpertComputerVSGameManager)Program.Manager();
         Assert.Equal(0, again.Phase);
-        Assert.False(Show().EndWindowImage[0].GetComponent<Animator>().GetBool("isShow"));
+        Assert.False(Run.Show().EndWindowImage[0].GetComponent<Animator>().GetBool("isShow"));
         Run.NoErrors();
     }
 
@@ -109,13 +104,13 @@ public class GameWindowTests
         ComputerTests.StartGame();
         WinAGame();
         Run.Do("wait 5");
-        Assert.False(Show().RateUSWinow.activeSelf);
+        Assert.False(Run.Show().RateUSWinow.activeSelf);
         Run.Do("call ShowManager PlayAgainAtGameEnd", "wait 2");
         WinAGame();
         Run.Do("wait 1");
-        Assert.True(Show().RateUSWinow.activeSelf);
+        Assert.True(Run.Show().RateUSWinow.activeSelf);
         Run.Do("call ShowManager LaterBTNClicked");
-        Assert.False(Show().RateUSWinow.activeSelf);
+        Assert.False(Run.Show().RateUSWinow.activeSelf);
 
         Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.TalviVan.brwanjeya", Run.Printed("call ShowManager RateUSBTNClicked"));
         Assert.Equal(7f, PlayerPrefs.GetFloat("RateCounter"));
@@ -135,9 +130,9 @@ public class GameWindowTests
 
         Run.Start(internet: false);
         Run.Do("call MainShowManager OnePlayerBTN", "wait 2", "call ShowManager ShareAndCheckInternet", "wait 0.5");
-        Assert.True(Show().NoInternetWindow.activeSelf);
+        Assert.True(Run.Show().NoInternetWindow.activeSelf);
         Run.Do("call ShowManager XOrBackShareWindowsBTNClicked");
-        Assert.False(Show().NoInternetWindow.activeSelf);
+        Assert.False(Run.Show().NoInternetWindow.activeSelf);
         Run.NoErrors();
     }
 }

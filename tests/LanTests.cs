@@ -61,18 +61,9 @@ public class LanTests : IDisposable
         };
         Process phone = Run.Phone(string.Join("\n", Join.Concat(otherPhone).Append("quit")) + "\n", settings);
         Run.Do(Create);
-        Until(() => Network.connections.Length > 0, 10);
+        Run.Until(() => Network.connections.Length > 0, 10);
         Run.Do("wait 1.5");
         return phone;
-    }
-
-    static void Until(Func<bool> done, float seconds)
-    {
-        for (float t = 0; !done(); t += Engine.Step)
-        {
-            Assert.True(t < seconds, "timed out");
-            Run.Do("wait 0.0333");
-        }
     }
 
     /// <summary>The game as one player's script: his clicks in his slots, waits in the other's.</summary>
@@ -88,27 +79,6 @@ public class LanTests : IDisposable
         return lines;
     }
 
-    /// <summary>The boards printed (from the manager's line through the stones in hand).</summary>
-    static List<string> Boards(string printed)
-    {
-        var boards = new List<string>();
-        string[] lines = printed.Split('\n');
-        for (int i = 0; i < lines.Length; i++)
-            if (lines[i].StartsWith("GameManagerLocal"))
-                boards.Add(string.Join("\n", lines.Skip(i).TakeWhile(l => !l.StartsWith("  (X first"))));
-        return boards;
-    }
-
-    static List<string> Prints(string printed)
-    {
-        return printed.Split("--- scene").Skip(1).ToList();
-    }
-
-    static ShowManagerScript Show()
-    {
-        return GameObject.Find("ShowManager").GetComponent<ShowManagerScript>();
-    }
-
     [Fact]
     public void TwoPhonesPlayALanGameToItsEndWithTheScores()
     {
@@ -121,8 +91,8 @@ public class LanTests : IDisposable
         string afterMill = Program.Screen();
         Run.Do(Turns("X", 6, Game.Length).ToArray());
         GameManagerLocal gm = Assert.IsType<GameManagerLocal>(Program.Manager());
-        ShowManagerScript show = Show();
-        Until(() => show.BTNS[0].GetComponent<Animator>().GetBool("BtnShow"), 8);
+        ShowManagerScript show = Run.Show();
+        Run.Until(() => show.BTNS[0].GetComponent<Animator>().GetBool("BtnShow"), 8);
         string end = Program.Screen();
         Assert.Equal(6, gm.Phase);
         Assert.Contains("taken: X 0, O 7", end);
@@ -133,16 +103,16 @@ public class LanTests : IDisposable
 
         Run.Do("call ShowManager PlayAgainAtGameEnd");
         Assert.True(show.WaitingLocalWindow.activeSelf);
-        Until(() => Program.Manager() != gm && GameObject.Find("GamePlayScore").GetComponent<TextMesh>().text == "50p", 5);
+        Run.Until(() => Program.Manager() != gm && GameObject.Find("GamePlayScore").GetComponent<TextMesh>().text == "50p", 5);
         Assert.Contains("OtherScore \"-25p\"", Program.Screen());
         Assert.Equal(0, Assert.IsType<GameManagerLocal>(Program.Manager()).Phase);
         Run.NoErrors();
 
-        List<string> printed = Prints(Run.Output(phone));
+        List<string> printed = Run.Prints(Run.Output(phone));
         Assert.Equal(3, printed.Count);
-        Assert.Equal(Boards(afterMill)[0], Boards(printed[0])[0]);
+        Assert.Equal(Run.Boards(afterMill)[0], Run.Boards(printed[0])[0]);
         Assert.Contains("taken: X 0, O 1", printed[0]);
-        Assert.Equal(Boards(end)[0], Boards(printed[1])[0]);
+        Assert.Equal(Run.Boards(end)[0], Run.Boards(printed[1])[0]);
         Assert.Contains("EndWindowImage1 [isShow]", printed[1]);
         Assert.Contains("Negative25GO [isShow]", printed[1]);
         Assert.Contains("RestartRequest [shown]", printed[1]);
@@ -173,10 +143,10 @@ public class LanTests : IDisposable
     {
         Process phone = CreateAndJoin(new[] { "wait 0.5", "print", "call ShowManager NoRequestBTN", "print", "wait 4" });
         GameManagerLocal gm = Assert.IsType<GameManagerLocal>(Program.Manager());
-        ShowManagerScript show = Show();
+        ShowManagerScript show = Run.Show();
         Run.Do("click 1", "wait 0.1", "call ShowManager PlayAgainAtGameEnd");
         Assert.True(show.WaitingLocalWindow.activeSelf);
-        Until(() => show.RefuseWindow.activeSelf, 3);
+        Run.Until(() => show.RefuseWindow.activeSelf, 3);
         Assert.False(show.WaitingLocalWindow.activeSelf);
         Run.Do("wait 3");
         Assert.False(show.RefuseWindow.activeSelf);
@@ -184,7 +154,7 @@ public class LanTests : IDisposable
         Assert.Equal(1, gm.PlacesKeys[1]);
         Run.NoErrors();
 
-        List<string> printed = Prints(Run.Output(phone));
+        List<string> printed = Run.Prints(Run.Output(phone));
         Assert.Contains("RestartRequest [shown]", printed[0]);
         Assert.DoesNotContain("RestartRequest", printed[1]);
         Assert.Contains("1X", printed[1]);
@@ -196,14 +166,14 @@ public class LanTests : IDisposable
         Process phone = CreateAndJoin(new[] { "wait 0.6", "click 17", "wait 0.5" });
         GameManagerLocal gm = Assert.IsType<GameManagerLocal>(Program.Manager());
         Run.Do("click 1");
-        Until(() => gm.Phase == 6, 3);
+        Run.Until(() => gm.Phase == 6, 3);
         Assert.Equal(1, gm.PlacesKeys[1]);
         Assert.Equal(2, gm.PlacesKeys[17]);
         Assert.Contains("errors: 0", Run.Output(phone));
         Run.Do("wait 1");
         Assert.Equal(2, gm.SocendPlayrStonesCounter);
         Assert.Contains("EndWindowImage0 [isShow]", Program.Screen());
-        Until(() => Application.loadedLevel == 0, 6);
+        Run.Until(() => Application.loadedLevel == 0, 6);
         Assert.False(Network.isServer);
         Run.NoErrors();
     }

@@ -60,18 +60,9 @@ public class OnlineTests : IDisposable
         };
         Process phone = Run.Phone(string.Join("\n", Join.Concat(otherPhone).Append("quit")) + "\n", settings);
         Run.Do("call MainShowManager FBLoginClicked", "wait 0.5", "call MainShowManager OnlineBTN", "wait 0.5", "call MainShowManager OnlineCreateBTN");
-        Until(() => Show() != null && Show().PlayerJoinYesAndNo.activeSelf, 10);
+        Run.Until(() => Run.Show() != null && Run.Show().PlayerJoinYesAndNo.activeSelf, 10);
         Run.Do("wait 1");
         return phone;
-    }
-
-    static void Until(Func<bool> done, float seconds)
-    {
-        for (float t = 0; !done(); t += Engine.Step)
-        {
-            Assert.True(t < seconds, "timed out");
-            Run.Do("wait 0.0333");
-        }
     }
 
     /// <summary>The game as one player's script: his clicks in his slots, waits in the other's.</summary>
@@ -85,28 +76,6 @@ public class OnlineTests : IDisposable
             lines.Add(words[1].StartsWith("-") ? TakeSlot : Slot);
         }
         return lines;
-    }
-
-    /// <summary>The boards printed (from the manager's line through the stones in hand).</summary>
-    static List<string> Boards(string printed)
-    {
-        var boards = new List<string>();
-        string[] lines = printed.Split('\n');
-        for (int i = 0; i < lines.Length; i++)
-            if (lines[i].StartsWith("OnlineGameManager"))
-                boards.Add(string.Join("\n", lines.Skip(i).TakeWhile(l => !l.StartsWith("  (X first"))));
-        return boards;
-    }
-
-    static List<string> Prints(string printed)
-    {
-        return printed.Split("--- scene").Skip(1).ToList();
-    }
-
-    static ShowManagerScript Show()
-    {
-        GameObject show = GameObject.Find("ShowManager");
-        return show == null ? null : show.GetComponent<ShowManagerScript>();
     }
 
     static OnlineGameManager Online()
@@ -136,12 +105,12 @@ public class OnlineTests : IDisposable
         Assert.Contains("JoinerName \"Player 1\"", Program.Screen());
 
         Run.Do("call ShowManager YesJoinBTN", "wait 1.4");
-        Assert.False(Show().PlayerJoinYesAndNo.activeSelf);
+        Assert.False(Run.Show().PlayerJoinYesAndNo.activeSelf);
         Run.Do(Turns("X", 0, 6).ToArray());
         string afterMill = Program.Screen();
         Run.Do(Turns("X", 6, Game.Length).ToArray());
         OnlineGameManager gm = Online();
-        Until(() => Show().Plus50GO.GetComponent<Animator>().GetBool("isShow"), 3);
+        Run.Until(() => Run.Show().Plus50GO.GetComponent<Animator>().GetBool("isShow"), 3);
         string end = Program.Screen();
         Assert.Equal(6, gm.Phase);
         Assert.Contains("taken: X 0, O 7", end);
@@ -156,12 +125,12 @@ public class OnlineTests : IDisposable
         Run.NoErrors();
 
         string output = Run.Output(phone);
-        List<string> printed = Prints(output);
+        List<string> printed = Run.Prints(output);
         Assert.Equal(4, printed.Count);
         Assert.Contains("RoomsList \"1 Ann\"", printed[0]);
-        Assert.Equal(Boards(afterMill)[0], Boards(printed[1])[0]);
+        Assert.Equal(Run.Boards(afterMill)[0], Run.Boards(printed[1])[0]);
         Assert.Contains("taken: X 0, O 1", printed[1]);
-        Assert.Equal(Boards(end)[0], Boards(printed[2])[0]);
+        Assert.Equal(Run.Boards(end)[0], Run.Boards(printed[2])[0]);
         Assert.Contains("EndWindowImage1 [isShow]", printed[2]);
         Assert.Contains("Negative25GO [isShow]", printed[2]);
         Assert.StartsWith(" 0,", printed[3]);
@@ -177,18 +146,18 @@ public class OnlineTests : IDisposable
         // Refused, O is back in the lobby, where the room is again; O joins it again.
         Process phone = CreateAndJoin(new[] { "wait 3.5", "print", "call OnlineManager ChooseRoomBTN 1", "call MainShowManager OnlineJoinBTN", "wait 1" });
         Run.Do("call ShowManager NoJoinBTN", "wait 0.5");
-        Assert.True(Show().WaitingLocalWindow.activeSelf);
-        Assert.False(Show().PlayerJoinYesAndNo.activeSelf);
+        Assert.True(Run.Show().WaitingLocalWindow.activeSelf);
+        Assert.False(Run.Show().PlayerJoinYesAndNo.activeSelf);
         Assert.Equal("phone-1", (string)Database("OnlineGaming/LobbyState/Ann"));
         Assert.Null(Database("OnlineGaming/PlayingState/Ann/Player2"));
 
-        Until(() => Show().PlayerJoinYesAndNo.activeSelf, 6);
+        Run.Until(() => Run.Show().PlayerJoinYesAndNo.activeSelf, 6);
         Assert.False(OnlineManager.PlayerJoined);
         Assert.Null(Database("OnlineGaming/LobbyState"));
         Run.NoErrors();
 
         string output = Run.Output(phone);
-        List<string> printed = Prints(output);
+        List<string> printed = Run.Prints(output);
         Assert.StartsWith(" 0,", printed[1]);
         Assert.Contains("OnlineMenuWindow [shown]", printed[1]);
         Assert.Contains("RoomsList \"1 Ann\"", printed[1]);
@@ -205,8 +174,8 @@ public class OnlineTests : IDisposable
         Run.Do("wait 58");
         OnlineGameManager gm = Online();
         Assert.NotEqual(6, gm.Phase);
-        Until(() => gm.Phase == 6, 3);
-        Until(() => Show().Negative25GO.GetComponent<Animator>().GetBool("isShow"), 3);
+        Run.Until(() => gm.Phase == 6, 3);
+        Run.Until(() => Run.Show().Negative25GO.GetComponent<Animator>().GetBool("isShow"), 3);
         string end = Program.Screen();
         Assert.Contains("Timer1Text \"0\"", end);
         Assert.Contains("EndWindowImage1 [isShow]", end);
@@ -214,7 +183,7 @@ public class OnlineTests : IDisposable
         Run.NoErrors();
 
         string output = Run.Output(phone);
-        string last = Prints(output).Last();
+        string last = Run.Prints(output).Last();
         Assert.Contains("stones player 1: 2, player 2: 9", last);
         Assert.Contains("EndWindowImage0 [isShow]", last);
         Assert.Contains("Plus50GO [isShow]", last);
@@ -248,7 +217,7 @@ public class OnlineTests : IDisposable
         Run.Start(seed: 4);
         Run.Do("call MainShowManager OnlineBTN", "wait 1", "call OnlineManager ChooseRoomBTN 1", "call MainShowManager OnlineJoinBTN", "wait 1");
         Assert.Equal(3, Application.loadedLevel);
-        Assert.True(Show().WaitingLocalWindow.activeSelf);
+        Assert.True(Run.Show().WaitingLocalWindow.activeSelf);
         Run.Do("wait 5");
         Assert.Equal(0, Application.loadedLevel);
         Assert.Contains("OnlineMenuWindow [shown]", Program.Screen());

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
@@ -74,5 +75,38 @@ static class Run
         string output = phone.StandardOutput.ReadToEnd();
         if (!phone.WaitForExit(120000)) phone.Kill();
         return output + error.Result;
+    }
+
+    /// <summary>Runs frames until the condition holds, failing after the given seconds.</summary>
+    public static void Until(Func<bool> done, float seconds)
+    {
+        for (float t = 0; !done(); t += Engine.Step)
+        {
+            Assert.True(t < seconds, "timed out");
+            Do("wait 0.0333");
+        }
+    }
+
+    /// <summary>What a run printed, one print a piece.</summary>
+    public static List<string> Prints(string printed)
+    {
+        return printed.Split("--- scene").Skip(1).ToList();
+    }
+
+    /// <summary>The boards in what a run printed (from the manager's line through the stones in hand).</summary>
+    public static List<string> Boards(string printed)
+    {
+        var boards = new List<string>();
+        string[] lines = printed.Split('\n');
+        for (int i = 0; i < lines.Length; i++)
+            if (lines[i].Contains(": phase "))
+                boards.Add(string.Join("\n", lines.Skip(i).TakeWhile(l => !l.StartsWith("  (X first"))));
+        return boards;
+    }
+
+    public static ShowManagerScript Show()
+    {
+        GameObject show = GameObject.Find("ShowManager");
+        return show == null ? null : show.GetComponent<ShowManagerScript>();
     }
 }
