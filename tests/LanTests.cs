@@ -20,17 +20,6 @@ public class LanTests : IDisposable
     // The join polls the host list for three seconds and connects: the joining phone's time is then the creator's.
     static readonly string[] Join = { "call MainShowManager LocalBTN", "wait 1", "call MainShowManager JoinGameBTN", "wait 3", "wait 1.5" };
 
-    // X fills the outer ring, a mill on stones 3, 5, 7 and 8, and takes O's inner stones; O places on odd places of
-    // the inner and middle rings. Then X opens and closes the mill 1-2-3 by 2-10-2 while O walks 9-16-9 and 15-16-15,
-    // taking 17, 16 and 11: O is left with two stones.
-    static readonly string[] Game =
-    {
-        "X 1", "O 17", "X 2", "O 19", "X 3", "X 17", "O 21", "X 4", "O 23", "X 5", "X 19",
-        "O 9", "X 6", "O 11", "X 7", "X 21", "O 13", "X 8", "X 23", "O 15", "X 20", "O 17",
-        "X 2 10", "O 9 16", "X 10 2", "X 17", "O 16 9", "X 2 10", "O 9 16", "X 10 2", "X 16",
-        "O 15 16", "X 2 10", "O 16 15", "X 10 2", "X 11",
-    };
-
     readonly string folder = Directory.CreateTempSubdirectory("lan").FullName;
     readonly Dictionary<string, string> shared = new Dictionary<string, string>();
 
@@ -70,10 +59,10 @@ public class LanTests : IDisposable
     static List<string> Turns(string player, int from, int to)
     {
         var lines = new List<string>();
-        foreach (string action in Game.Skip(from).Take(to - from))
+        foreach (string action in Run.Game.Skip(from).Take(to - from))
         {
             string[] words = action.Split(' ');
-            if (words[0] == player) lines.AddRange(words.Skip(1).Select(place => "click " + place));
+            if (words[0] == player) lines.AddRange(words.Skip(1).Select(place => "click " + place.TrimStart('-')));
             lines.Add(Slot);
         }
         return lines;
@@ -83,13 +72,13 @@ public class LanTests : IDisposable
     public void TwoPhonesPlayALanGameToItsEndWithTheScores()
     {
         // O prints after X's first mill has taken 17, and at the end; accepts X's play again and prints the new game.
-        var o = Turns("O", 0, 6).Append("print").Concat(Turns("O", 6, Game.Length))
+        var o = Turns("O", 0, 6).Append("print").Concat(Turns("O", 6, Run.Game.Length))
             .Concat(new[] { "wait 5.6", "print", "call ShowManager YesRequestBTN", "wait 2.5", "print", "wait 1" });
         Process phone = CreateAndJoin(o);
 
         Run.Do(Turns("X", 0, 6).ToArray());
         string afterMill = Program.Screen();
-        Run.Do(Turns("X", 6, Game.Length).ToArray());
+        Run.Do(Turns("X", 6, Run.Game.Length).ToArray());
         GameManagerLocal gm = Assert.IsType<GameManagerLocal>(Program.Manager());
         ShowManagerScript show = Run.Show();
         Run.Until(() => show.BTNS[0].GetComponent<Animator>().GetBool("BtnShow"), 8);

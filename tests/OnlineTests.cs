@@ -22,17 +22,6 @@ public class OnlineTests : IDisposable
         "wait 1.5", "call MainShowManager OnlineBTN", "wait 1", "print", "call OnlineManager ChooseRoomBTN 1", "call MainShowManager OnlineJoinBTN",
     };
 
-    // X fills the outer ring, a mill on stones 3, 5, 7 and 8, and takes O's inner stones ("-" marks a take); O places on
-    // odd places of the inner and middle rings. Then X opens and closes the mill 1-2-3 by 2-10-2 while O walks 9-16-9
-    // and 15-16-15, taking 17, 16 and 11: O is left with two stones.
-    static readonly string[] Game =
-    {
-        "X 1", "O 17", "X 2", "O 19", "X 3", "X -17", "O 21", "X 4", "O 23", "X 5", "X -19",
-        "O 9", "X 6", "O 11", "X 7", "X -21", "O 13", "X 8", "X -23", "O 15", "X 20", "O 17",
-        "X 2 10", "O 9 16", "X 10 2", "X -17", "O 16 9", "X 2 10", "O 9 16", "X 10 2", "X -16",
-        "O 15 16", "X 2 10", "O 16 15", "X 10 2", "X -11",
-    };
-
     readonly string folder = Directory.CreateTempSubdirectory("online").FullName;
     readonly Dictionary<string, string> shared = new Dictionary<string, string>();
 
@@ -69,7 +58,7 @@ public class OnlineTests : IDisposable
     static List<string> Turns(string player, int from, int to)
     {
         var lines = new List<string>();
-        foreach (string action in Game.Skip(from).Take(to - from))
+        foreach (string action in Run.Game.Skip(from).Take(to - from))
         {
             string[] words = action.Split(' ');
             if (words[0] == player) lines.AddRange(words.Skip(1).Select(place => "click " + place.TrimStart('-')));
@@ -99,7 +88,7 @@ public class OnlineTests : IDisposable
     public void TwoPhonesPlayAnOnlineGameToItsEndWithTheScores()
     {
         // O prints after X's first mill has taken 17, at the end, and once X has gone home (the room gone, O goes too).
-        var o = new[] { "wait 2.5" }.Concat(Turns("O", 0, 6)).Append("print").Concat(Turns("O", 6, Game.Length))
+        var o = new[] { "wait 2.5" }.Concat(Turns("O", 0, 6)).Append("print").Concat(Turns("O", 6, Run.Game.Length))
             .Concat(new[] { "wait 1.5", "print", "wait 4", "print" });
         Process phone = CreateAndJoin(o);
         Assert.Contains("JoinerName \"Player 1\"", Program.Screen());
@@ -108,7 +97,7 @@ public class OnlineTests : IDisposable
         Assert.False(Run.Show().PlayerJoinYesAndNo.activeSelf);
         Run.Do(Turns("X", 0, 6).ToArray());
         string afterMill = Program.Screen();
-        Run.Do(Turns("X", 6, Game.Length).ToArray());
+        Run.Do(Turns("X", 6, Run.Game.Length).ToArray());
         OnlineGameManager gm = Online();
         Run.Until(() => Run.Show().Plus50GO.GetComponent<Animator>().GetBool("isShow"), 3);
         string end = Program.Screen();

@@ -53,6 +53,17 @@ static class Run
         Assert.Empty(Engine.Errors);
     }
 
+    // A game of two phones: X fills the outer ring, a mill on stones 3, 5, 7 and 8, and takes O's inner stones
+    // ("-" marks a take); O places on odd places of the inner and middle rings. Then X opens and closes the mill
+    // 1-2-3 by 2-10-2 while O walks 9-16-9 and 15-16-15, taking 17, 16 and 11: O is left with two stones.
+    public static readonly string[] Game =
+    {
+        "X 1", "O 17", "X 2", "O 19", "X 3", "X -17", "O 21", "X 4", "O 23", "X 5", "X -19",
+        "O 9", "X 6", "O 11", "X 7", "X -21", "O 13", "X 8", "X -23", "O 15", "X 20", "O 17",
+        "X 2 10", "O 9 16", "X 10 2", "X -17", "O 16 9", "X 2 10", "O 9 16", "X 10 2", "X -16",
+        "O 15 16", "X 2 10", "O 16 15", "X 10 2", "X -11",
+    };
+
     /// <summary>Starts another run of the example as its own process (another phone), in real time, with the
     /// given script and settings; the web folder is the project's.</summary>
     public static Process Phone(string script, Dictionary<string, string> settings)
