@@ -4,6 +4,7 @@
 //   clickstone <n>         click stone n (1-9 the first player's, 10-18 the second's) wherever it is
 //   point <x> <y>          click a screen point
 //   call <object> <method> [args]   call what a button calls (a coroutine method is started as one)
+//   type <object> [text]   what the keyboard does: the object's InputField takes the rest of the line
 //   escape | wait <seconds> | print | quit        (# starts a comment)
 using System;
 using System.Collections;
@@ -12,6 +13,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -68,6 +70,7 @@ public static class Program
             case "clickstone": Click(Stone(int.Parse(words[1])).transform.position); break;
             case "point": Engine.Click(new Vector3(Number(words[1]), Number(words[2]), 0)); Engine.Frame(); break;
             case "call": Call(words[1], words[2], words.Skip(3).ToArray()); break;
+            case "type": TypeInto(words[1], Regex.Match(line, @"^\s*type\s+\S+[ \t]?(.*)$").Groups[1].Value); break;
             case "escape": Engine.PressEscape(); Engine.Frame(); break;
             case "wait": Engine.Run(Number(words[1])); break;
             case "print": Console.Write(Screen()); break;
@@ -88,6 +91,14 @@ public static class Program
     {
         GameObject root = GameObject.Find("Stones");
         return root.GetComponent<Transform>().GetChild(n - 1).gameObject;
+    }
+
+    static void TypeInto(string objectName, string text)
+    {
+        GameObject go = GameObject.Find(objectName);
+        if (go == null || go.GetComponent<InputField>() == null) throw new ArgumentException("no active input field " + objectName);
+        go.GetComponent<InputField>().text = text;
+        Engine.Frame();
     }
 
     public static void Call(string objectName, string method, params string[] args)

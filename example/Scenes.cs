@@ -126,7 +126,8 @@ public static class Scenes
             m.TutorialGO = Window("TutorialGO", ui.transform);
             m.TutorialScreens = Enumerable.Range(0, 8).Select(i => Window("TutorialScreen" + i, m.TutorialGO.transform)).ToArray();
             for (int i = 0; i < 8; i++) m.TutorialScreens[i].SetActive(i == 1);
-            m.ChatScreen = Window("ChatScreen", ui.transform);
+            m.PlayScreen = Window("PlayScreen", m.OnlineMenuWindow.transform);
+            m.ChatScreen = Window("ChatScreen", m.OnlineMenuWindow.transform);
             m.ChatTextArea = Window("ChatTextArea", m.ChatScreen.transform);
             Get<Text>(m.ChatTextArea);
             m.RoomNameTxt = Window("RoomNameTxt", m.OnlineMenuWindow.transform).AddComponent<InputField>();

@@ -291,8 +291,7 @@ public class MenuTests
         Assert.True(menu.ChatScreen.activeSelf);
         Assert.False(menu.PlayScreen.activeSelf);
 
-        menu.ChatInput.text = "Silav \U0001F600 heval";
-        Run.Do("call MainShowManager ChatEnter", "wait 0.1");
+        Run.Do("type ChatInput Silav \U0001F600 heval", "call MainShowManager ChatEnter", "wait 0.1");
         Assert.Equal("", menu.ChatInput.text);
         Assert.Equal("Rojan: Silav  heval", menu.MessagesInputField.text);
 
@@ -319,9 +318,9 @@ public class MenuTests
         Run.Do("call MainShowManager ChatEnter", "wait 0.1");
         Assert.Equal("Dilan: Kes heye?", menu.MessagesInputField.text);
 
-        Run.Do("call MainShowManager OnlineXBTN", "call MainShowManager OnlineBTN", "wait 1.5", "call MainShowManager ChatTabBTN");
-        menu.ChatInput.text = "Ez im";
-        Run.Do("call MainShowManager ChatEnter", "wait 0.1");
+        Run.Do("escape");
+        Assert.False(menu.ChatScreen.activeInHierarchy);
+        Run.Do("call MainShowManager OnlineBTN", "wait 1.5", "call MainShowManager ChatTabBTN", "type ChatInput Ez im", "call MainShowManager ChatEnter", "wait 0.1");
         Assert.Equal("Dilan: Kes heye?\nRojan: Ez im", menu.MessagesInputField.text);
         Run.NoErrors();
     }
