@@ -55,30 +55,17 @@ public class LanTests : IDisposable
         return phone;
     }
 
-    /// <summary>The game as one player's script: his clicks in his slots, waits in the other's.</summary>
-    static List<string> Turns(string player, int from, int to)
-    {
-        var lines = new List<string>();
-        foreach (string action in Run.Game.Skip(from).Take(to - from))
-        {
-            string[] words = action.Split(' ');
-            if (words[0] == player) lines.AddRange(words.Skip(1).Select(place => "click " + place.TrimStart('-')));
-            lines.Add(Slot);
-        }
-        return lines;
-    }
-
     [Fact]
     public void TwoPhonesPlayALanGameToItsEndWithTheScores()
     {
         // O prints after X's first mill has taken 17, and at the end; accepts X's play again and prints the new game.
-        var o = Turns("O", 0, 6).Append("print").Concat(Turns("O", 6, Run.Game.Length))
+        var o = Run.Turns("O", 0, 6, Slot, Slot).Append("print").Concat(Run.Turns("O", 6, Run.Game.Length, Slot, Slot))
             .Concat(new[] { "wait 5.6", "print", "call ShowManager YesRequestBTN", "wait 2.5", "print", "wait 1" });
         Process phone = CreateAndJoin(o);
 
-        Run.Do(Turns("X", 0, 6).ToArray());
+        Run.Do(Run.Turns("X", 0, 6, Slot, Slot).ToArray());
         string afterMill = Program.Screen();
-        Run.Do(Turns("X", 6, Run.Game.Length).ToArray());
+        Run.Do(Run.Turns("X", 6, Run.Game.Length, Slot, Slot).ToArray());
         GameManagerLocal gm = Assert.IsType<GameManagerLocal>(Program.Manager());
         ShowManagerScript show = Run.Show();
         Run.Until(() => show.BTNS[0].GetComponent<Animator>().GetBool("BtnShow"), 8);

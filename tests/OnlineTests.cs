@@ -54,19 +54,6 @@ public class OnlineTests : IDisposable
         return phone;
     }
 
-    /// <summary>The game as one player's script: his clicks in his slots, waits in the other's.</summary>
-    static List<string> Turns(string player, int from, int to)
-    {
-        var lines = new List<string>();
-        foreach (string action in Run.Game.Skip(from).Take(to - from))
-        {
-            string[] words = action.Split(' ');
-            if (words[0] == player) lines.AddRange(words.Skip(1).Select(place => "click " + place.TrimStart('-')));
-            lines.Add(words[1].StartsWith("-") ? TakeSlot : Slot);
-        }
-        return lines;
-    }
-
     static OnlineGameManager Online()
     {
         return Assert.IsType<OnlineGameManager>(Program.Manager());
@@ -88,16 +75,16 @@ public class OnlineTests : IDisposable
     public void TwoPhonesPlayAnOnlineGameToItsEndWithTheScores()
     {
         // O prints after X's first mill has taken 17, at the end, and once X has gone home (the room gone, O goes too).
-        var o = new[] { "wait 2.5" }.Concat(Turns("O", 0, 6)).Append("print").Concat(Turns("O", 6, Run.Game.Length))
+        var o = new[] { "wait 2.5" }.Concat(Run.Turns("O", 0, 6, Slot, TakeSlot)).Append("print").Concat(Run.Turns("O", 6, Run.Game.Length, Slot, TakeSlot))
             .Concat(new[] { "wait 1.5", "print", "wait 4", "print" });
         Process phone = CreateAndJoin(o);
         Assert.Contains("JoinerName \"Player 1\"", Program.Screen());
 
         Run.Do("call ShowManager YesJoinBTN", "wait 1.4");
         Assert.False(Run.Show().PlayerJoinYesAndNo.activeSelf);
-        Run.Do(Turns("X", 0, 6).ToArray());
+        Run.Do(Run.Turns("X", 0, 6, Slot, TakeSlot).ToArray());
         string afterMill = Program.Screen();
-        Run.Do(Turns("X", 6, Run.Game.Length).ToArray());
+        Run.Do(Run.Turns("X", 6, Run.Game.Length, Slot, TakeSlot).ToArray());
         OnlineGameManager gm = Online();
         Run.Until(() => Run.Show().Plus50GO.GetComponent<Animator>().GetBool("isShow"), 3);
         string end = Program.Screen();

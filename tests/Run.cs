@@ -64,6 +64,20 @@ static class Run
         "O 15 16", "X 2 10", "O 16 15", "X 10 2", "X -11",
     };
 
+    /// <summary>The game as one player's script: his clicks in his slots, waits in the other's (a take's slot
+    /// after a take).</summary>
+    public static List<string> Turns(string player, int from, int to, string slot, string takeSlot)
+    {
+        var lines = new List<string>();
+        foreach (string action in Game.Skip(from).Take(to - from))
+        {
+            string[] words = action.Split(' ');
+            if (words[0] == player) lines.AddRange(words.Skip(1).Select(place => "click " + place.TrimStart('-')));
+            lines.Add(words[1].StartsWith("-") ? takeSlot : slot);
+        }
+        return lines;
+    }
+
     /// <summary>Starts another run of the example as its own process (another phone), in real time, with the
     /// given script and settings; the web folder is the project's.</summary>
     public static Process Phone(string script, Dictionary<string, string> settings)
