@@ -1,12 +1,12 @@
 // Stand-in for the Firebase Realtime Database SDK (Firebase, Firebase.Database, Firebase.Unity.Editor, Firebase.Analytics
 // namespaces): a small working replacement that keeps the tree in a file shared by the runs, db.json in the folder
 // BRW_FIREBASE_DIR (else "firebase" in the working folder), so that two runs on this machine share one database.
-// Listeners' events and GetValueAsync's continuations run on the main loop only.
+// Listeners' events run on the main loop; a task's ContinueWith runs on the thread pool, as the SDK's does, and
+// ContinueWithOnMainThread (Firebase.Extensions) on the main loop.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -34,6 +34,17 @@ namespace Firebase.Analytics
 {
     // Imported by the game, never used.
     static class Unused { }
+}
+
+namespace Firebase.Extensions
+{
+    public static class TaskExtension
+    {
+        public static Task ContinueWithOnMainThread<T>(this Task<T> task, Action<Task<T>> continuation)
+        {
+            return task.ContinueWith(continuation, Firebase.Database.MainLoopScheduler.Instance);
+        }
+    }
 }
 
 namespace Firebase.Database
@@ -264,31 +275,12 @@ namespace Firebase.Database
             TaskCompletionSource<DataSnapshot> source = new TaskCompletionSource<DataSnapshot>();
             UnityEngine.Engine.Post(() =>
             {
-                ToMainLoop(source.Task);
                 DataSnapshot snapshot;
                 try { lock (gate) { Reload(true); snapshot = new DataSnapshot(Find(tree, path)); } }
                 catch (Exception e) { source.SetException(e); return; }
                 source.SetResult(snapshot);
             });
             return source.Task;
-        }
-
-        static readonly FieldInfo pending = typeof(Task).GetField("m_continuationObject", BindingFlags.Instance | BindingFlags.NonPublic);
-
-        /// <summary>ContinueWith without a scheduler queues its continuation to TaskScheduler.Current, which in the scripts
-        /// is the thread pool, and no public API moves it (checked: Task.FromResult, a TaskCompletionSource completed on the
-        /// main loop and RunSynchronously all run it on a pool thread). So the continuations still pending on the default
-        /// scheduler are pointed at the main loop. Should the runtime's fields change, they run on the pool as before.</summary>
-        static void ToMainLoop(Task task)
-        {
-            object waiting = pending == null ? null : pending.GetValue(task);
-            foreach (object continuation in waiting as List<object> ?? new List<object> { waiting })
-            {
-                FieldInfo field = continuation == null ? null
-                    : continuation.GetType().GetField("m_taskScheduler", BindingFlags.Instance | BindingFlags.NonPublic);
-                if (field != null && field.FieldType == typeof(TaskScheduler) && field.GetValue(continuation) == TaskScheduler.Default)
-                    field.SetValue(continuation, MainLoopScheduler.Instance);
-            }
         }
 
         internal static void Listen(string path, object sender, Delegate handler)

@@ -53,9 +53,10 @@ namespace UnityEngine
 
         internal static void Forget() { values = null; }
 
-        static void Set(string key, object value) { Values[key] = JsonSerializer.SerializeToElement(value); Save(); }
+        static void Set(string key, object value) { Engine.MainThreadOnly("PlayerPrefs"); Values[key] = JsonSerializer.SerializeToElement(value); Save(); }
 
-        public static string GetString(string key) { JsonElement v; return Values.TryGetValue(key, out v) && v.ValueKind == JsonValueKind.String ? v.GetString() : ""; }
+        public static string GetString(string key) { return GetString(key, ""); }
+        public static string GetString(string key, string defaultValue) { JsonElement v; return Values.TryGetValue(key, out v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue; }
         public static float GetFloat(string key) { JsonElement v; return Values.TryGetValue(key, out v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : 0f; }
         public static int GetInt(string key) { JsonElement v; return Values.TryGetValue(key, out v) && v.ValueKind == JsonValueKind.Number ? (int)v.GetDouble() : 0; }
         public static void SetString(string key, string value) { Set(key, value); }

@@ -82,6 +82,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            Engine.MainThreadOnly("SetActive");
             if (active == value) return;
             active = value;
             if (value) Engine.Awaken(this);
@@ -89,6 +90,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : class
         {
+            Engine.MainThreadOnly("GetComponent");
             foreach (Component c in components) { T t = c as T; if (t != null) return t; }
             return null;
         }

@@ -26,6 +26,7 @@ namespace UnityEngine
         static int pendingLevel = -1;
         static Vector3? pendingClick;
         static bool pendingEscape;
+        static int mainThread;
 
         public static float Step = 1f / 30f;
         public static int LoadedLevel { get; private set; }
@@ -55,7 +56,13 @@ namespace UnityEngine
             AudioListener.pause = false;
         }
 
-        public static void Start(int level) { Load(level, false); }
+        public static void Start(int level) { mainThread = Environment.CurrentManagedThreadId; Load(level, false); }
+
+        /// <summary>As Unity's API does off the main thread (a task's continuation on the thread pool, say): throws.</summary>
+        internal static void MainThreadOnly(string member)
+        {
+            if (Environment.CurrentManagedThreadId != mainThread) throw new InvalidOperationException(member + " can only be called from the main thread.");
+        }
 
         /// <summary>Queues an action for the main loop (from another thread too).</summary>
         public static void Post(Action action) { posted.Enqueue(action); }
@@ -82,6 +89,7 @@ namespace UnityEngine
 
         public static void Frame()
         {
+            mainThread = Environment.CurrentManagedThreadId;
             frameCount++;
             Time.deltaTime = Step * Time.timeScale;
             Time.time += Time.deltaTime;

@@ -1,9 +1,12 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading.Tasks;
 using Firebase;
 using Firebase.Unity.Editor;
 using Firebase.Database;
+using Firebase.Extensions;
 
 // The main menu's link to the database: the lobby chat (OnlineGaming/LobbyChat) and the signed-in player's
 // online score (PlayersScores/<FBUserID>/score).
@@ -54,9 +57,9 @@ public class FireBaseScript : MonoBehaviour
 	public void SearchForFBID ()
 	{
 		if (PlayerPrefs.GetString ("FBUserID").Length > 0) {
-			reference.Child ("PlayersScores").Child (PlayerPrefs.GetString ("FBUserID")).Child ("score").GetValueAsync ().ContinueWith (task => {
-				if (task.IsCompleted && task.Result.Exists) {
-					GamePlayScore.MyOnlineScore = float.Parse (task.Result.Value.ToString ());
+			reference.Child ("PlayersScores").Child (PlayerPrefs.GetString ("FBUserID")).Child ("score").GetValueAsync ().ContinueWithOnMainThread (task => {
+				if (task.Status == TaskStatus.RanToCompletion && task.Result.Exists) {
+					GamePlayScore.MyOnlineScore = float.Parse (task.Result.Value.ToString (), CultureInfo.InvariantCulture);
 					mainMenuManager.SaveScoreFromFIREBASE ();
 				}
 			});

@@ -1,8 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Firebase;
 using Firebase.Unity.Editor;
 using Firebase.Database;
+using Firebase.Extensions;
 
 // The online lobby, on the kept "OnlineManager" object: the rooms in OnlineGaming/LobbyState (listed 1, 2, ... in
 // RoomsList, chosen by number), creating and joining one.
@@ -33,8 +35,8 @@ public class OnlineManager : MonoBehaviour
 
 	void GetRoomsCronJob ()
 	{
-		reference.Child ("OnlineGaming").Child ("LobbyState").GetValueAsync ().ContinueWith (task => {
-			if (task.IsCompleted && ListingRooms) {
+		reference.Child ("OnlineGaming").Child ("LobbyState").GetValueAsync ().ContinueWithOnMainThread (task => {
+			if (task.Status == TaskStatus.RanToCompletion && ListingRooms) {
 				Dictionary<string, object> LobbyRooms = task.Result.Value as Dictionary<string, object>;
 				Rooms = LobbyRooms == null ? new List<string> () : new List<string> (LobbyRooms.Keys);
 				ShowRooms ();
