@@ -192,6 +192,32 @@ public class MenuTests
     }
 
     [Fact]
+    public void AVersionFileThatCannotBeReadShowsTheNoInternetWindow()
+    {
+        string device = Start();
+        MainMenuManager menu = Menu();
+        string web = Path.Combine(device, "web-broken");
+        Directory.CreateDirectory(Path.Combine(web, "www.google.com"));
+        File.WriteAllText(Path.Combine(web, "www.google.com", "index.html"), "<html>ok</html>");
+        Environment.SetEnvironmentVariable("BRW_WEB_DIR", web);
+        // the version server unreachable, then answering with a page that is not the version
+        foreach (string answer in new[] { null, "<html>Service Unavailable</html>" })
+        {
+            if (answer != null)
+            {
+                Directory.CreateDirectory(Path.Combine(web, "version-host.example", "boardgame"));
+                File.WriteAllText(Path.Combine(web, "version-host.example", "boardgame", "v.php"), answer);
+            }
+            Run.Do("call MainShowManager LocalBTN", "wait 1");
+            Assert.True(menu.NoInternetWindow.activeSelf);
+            Assert.False(menu.PleaseWaitWindowFather.transform.GetChild(0).gameObject.activeSelf);
+            Assert.False(menu.LocalGameTypeGO.transform.GetChild(0).gameObject.activeSelf);
+            Run.Do("call MainShowManager ErrorBackBTNClicked");
+        }
+        Run.NoErrors();
+    }
+
+    [Fact]
     public void WithoutInternetLocalOnlineShareAndSignInShowTheNoInternetWindow()
     {
         Start(fbUser: User, internet: false);

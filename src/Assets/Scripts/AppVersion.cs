@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// The game's newest version as the version file gives it, e.g. {"v":"17"}.
+// The game's newest version as the version file gives it, e.g. {"v":"17"}; none (v null) if the file is not JSON.
 [Serializable]
 public class AppVersion
 {
@@ -9,6 +9,10 @@ public class AppVersion
 
 	public static AppVersion CreateFromJSON (string jsonString)
 	{
-		return JsonUtility.FromJson<AppVersion> (jsonString);
+		try {
+			return JsonUtility.FromJson<AppVersion> (jsonString);
+		} catch (Exception) {
+			return new AppVersion ();
+		}
 	}
 }

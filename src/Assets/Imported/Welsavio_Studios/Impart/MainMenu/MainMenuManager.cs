@@ -327,7 +327,11 @@ public class MainMenuManager : MonoBehaviour
 			WWW wwwText = new WWW ("http://version-host.example/boardgame/v.php");
 			yield return wwwText;
 			AppVersion result = AppVersion.CreateFromJSON (wwwText.text);
-			if (GameVersion < int.Parse (result.v)) {
+			int NewestVersion;
+			if (!int.TryParse (result.v, out NewestVersion)) {
+				PleaseWaitWindowFather.transform.GetChild (0).gameObject.SetActive (false);
+				NoInternetWindow.SetActive (true);
+			} else if (GameVersion < NewestVersion) {
 				PleaseWaitWindowFather.transform.GetChild (0).gameObject.SetActive (false);
 				UpdateWindowsGO.SetActive (true);
 			} else {
@@ -390,11 +394,11 @@ public class MainMenuManager : MonoBehaviour
 
 	void WriteScoreInNiceformat (float ScoreValue, Text TextGO)
 	{
-		if (ScoreValue > 1000000f) {
+		if (ScoreValue >= 1000000f) {
 			ScoreValue = ScoreValue / 1000000f;
 			ScoreValue = Mathf.Round (ScoreValue * 100) / 100;
 			TextGO.text = ScoreValue.ToString () + "Mp";
-		} else if (ScoreValue > 1000f && ScoreValue < 1000000f) {
+		} else if (ScoreValue >= 1000f && ScoreValue < 1000000f) {
 			ScoreValue = ScoreValue / 1000f;
 			ScoreValue = Mathf.Round (ScoreValue * 100) / 100;
 			TextGO.text = ScoreValue.ToString () + "Kp";
