@@ -77,8 +77,12 @@ public class FBHolder : MonoBehaviour {
         {
             WWW www2 = new WWW("https://graph.facebook.com/" + FBUserID + "/picture?width=150&height=150&type=square");
             yield return www2;
-            OnlineUserPhoto.GetComponent<Image>().sprite = Sprite.Create(www2.texture, new Rect(0, 0, www2.texture.width, www2.texture.height), new Vector2(0.5f, 0.5f));
-            OnlineUserPhoto.GetComponent<RectTransform>().localScale = new Vector2(0.91f, 0.96f);
+            if (www2.error == null)
+            {
+                Texture2D Photo = www2.texture;
+                OnlineUserPhoto.GetComponent<Image>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
+                OnlineUserPhoto.GetComponent<RectTransform>().localScale = new Vector2(0.91f, 0.96f);
+            }
         }
     }
 
@@ -196,7 +200,7 @@ public class FBHolder : MonoBehaviour {
         if (result.Error != null)
         {
             Debug.Log("Error getting User name");
-            FB.API("/me", HttpMethod.GET, FetchProfileCallback, new Dictionary<string, string>());        
+            showHideFBUIs(false);
             return;
         }
         IDictionary<string, object> info = result.ResultDictionary;
@@ -220,8 +224,12 @@ public class FBHolder : MonoBehaviour {
 
         WWW www = new WWW("https://graph.facebook.com/" + FBUserID + "/picture?width=150&height=150&type=square");
         yield return www;
-        UIFBUserImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
-        UIFBUserImage.transform.localScale = new Vector2(1.7f, 1.7f);
+        if (www.error == null)
+        {
+            Texture2D Photo = www.texture;
+            UIFBUserImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
+            UIFBUserImage.transform.localScale = new Vector2(1.7f, 1.7f);
+        }
 
         UIFBLoggedIn.SetActive(true);
         StartCoroutine(SetOnlinePhotoWithInternetCheck());

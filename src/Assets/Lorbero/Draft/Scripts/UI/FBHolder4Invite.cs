@@ -193,10 +193,11 @@ public class FBHolder4Invite : MonoBehaviour
         {
             WWW www = new WWW("https://graph.facebook.com/" + FBUserIDSaved + "/picture?width=150&height=150&type=square");
             yield return www;
-            FBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+            Texture2D Photo = www.texture;
+            FBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
             FBImage.GetComponent<RectTransform>().localScale = new Vector2(0.97f, 0.766f);
            
-            FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+            FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
             FBImage2.transform.GetChild(1).transform.localScale = new Vector3(1.234572f, 1.18094f, 1);
         }
 
@@ -206,21 +207,23 @@ public class FBHolder4Invite : MonoBehaviour
             {
                 WWW www = new WWW("https://graph.facebook.com/" + FBUserIDSaved + "/picture?width=150&height=150&type=square");
                 yield return www;
-                FBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+                Texture2D Photo = www.texture;
+                FBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
                 FBImage.GetComponent<RectTransform>().localScale = new Vector2(0.97f, 0.766f);                
 
-                FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+                FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
                 FBImage2.transform.GetChild(1).transform.localScale = new Vector3(1.234572f, 1.18094f, 1);
             }else if(Network.isClient)
             {
                 WWW www = new WWW("https://graph.facebook.com/" + FBUserIDSaved + "/picture?width=150&height=150&type=square");
                 yield return www;
+                Texture2D Photo = www.texture;
                
-                OtherFBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+                OtherFBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
                 OtherFBImage.GetComponent<RectTransform>().localScale = new Vector2(0.97f, 0.766f);
 
 
-                FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+                FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
                 FBImage2.transform.GetChild(1).transform.localScale = new Vector3(1.234572f, 1.16094f, 1);
             }
         }
@@ -231,21 +234,23 @@ public class FBHolder4Invite : MonoBehaviour
             {
                 WWW www = new WWW("https://graph.facebook.com/" + FBUserIDSaved + "/picture?width=150&height=150&type=square");
                 yield return www;
-                FBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+                Texture2D Photo = www.texture;
+                FBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
                 FBImage.GetComponent<RectTransform>().localScale = new Vector2(0.97f, 0.766f);
 
-                FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+                FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
                 FBImage2.transform.GetChild(1).transform.localScale = new Vector3(1.234572f, 1.20094f, 1);
             }
             else if (!IamAMasterClient)
             {
                 WWW www = new WWW("https://graph.facebook.com/" + FBUserIDSaved + "/picture?width=150&height=150&type=square");
                 yield return www;
-                OtherFBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+                Texture2D Photo = www.texture;
+                OtherFBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
                 OtherFBImage.GetComponent<RectTransform>().localScale = new Vector2(0.97f, 0.766f);
 
 
-                FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+                FBImage2.transform.GetChild(1).GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
                 FBImage2.transform.GetChild(1).transform.localScale = new Vector3(1.234572f, 1.20094f, 1);
             }
         }
@@ -347,7 +352,8 @@ public class FBHolder4Invite : MonoBehaviour
             
             WWW www = new WWW("https://graph.facebook.com/" + ID + "/picture?width=150&height=150&type=square");
             yield return www;
-            FBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+            Texture2D Photo = www.texture;
+            FBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
             FBImage.GetComponent<RectTransform>().localScale = new Vector2(0.97f, 0.766f);
         }
     }
@@ -362,8 +368,9 @@ public class FBHolder4Invite : MonoBehaviour
            
             WWW www = new WWW("https://graph.facebook.com/" + ID + "/picture?width=150&height=150&type=square");
             yield return www;
+            Texture2D Photo = www.texture;
 
-            OtherFBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+            OtherFBImage.GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
             OtherFBImage.GetComponent<RectTransform>().localScale = new Vector2(0.97f, 0.766f);
         }
     }
