@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using Firebase.Extensions;
 public class ShowManagerScript : MonoBehaviour
 {
     public GameObject[] HoverProfileImage;
@@ -186,7 +187,8 @@ public class ShowManagerScript : MonoBehaviour
         {
             WWW www = new WWW("https://graph.facebook.com/" + OtherFBID + "/picture?width=150&height=150&type=square");
             yield return www;
-            PlayerJoinYesAndNo.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0.5f, 0.5f));
+            Texture2D Photo = www.texture;
+            PlayerJoinYesAndNo.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Sprite.Create(Photo, new Rect(0, 0, Photo.width, Photo.height), new Vector2(0.5f, 0.5f));
             PlayerJoinYesAndNo.transform.GetChild(0).transform.localScale = new Vector2(1.4f, 1.4f);
         }
     }
@@ -414,9 +416,9 @@ public class ShowManagerScript : MonoBehaviour
     {
 
         reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player" + PlayerNO).Child("ShowManager").Child("PlayerJoin")
-    .GetValueAsync().ContinueWith(task =>
+    .GetValueAsync().ContinueWithOnMainThread(task =>
     {
-        if (task.IsCompleted)
+        if (task.Status == System.Threading.Tasks.TaskStatus.RanToCompletion)
         {
             Firebase.Database.DataSnapshot snapshot = task.Result;
 
@@ -1119,9 +1121,10 @@ public void YesRestartBTN(bool Sound,bool OtherPlayerOut)
         yield return new WaitForEndOfFrame();
 
         Texture2D screenTexture = new Texture2D(BestWidth, BestHeight, TextureFormat.RGB24, true);
-        screenTexture.ReadPixels(new Rect(Screen.width*0.11f, Screen.height*0.06f, Screen.width*0.8f, Screen.height*0.95f), 0, 0);
+        screenTexture.ReadPixels(new Rect(Screen.width*0.11f, Screen.height*0.05f, Screen.width*0.8f, Screen.height*0.95f), 0, 0);
         screenTexture.Apply();
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
         string destination = System.IO.Path.Combine(Application.persistentDataPath,
                                                 System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
         System.IO.File.WriteAllBytes(destination, dataToSave);
