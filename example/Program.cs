@@ -27,7 +27,7 @@ public static class Program
         while (!Engine.QuitRequested && (line = input.ReadLine()) != null)
         {
             try { Execute(line); }
-            catch (Exception e) { Console.WriteLine("command failed: " + line + ": " + e.Message); }
+            catch (Exception e) { Console.WriteLine("command failed: " + line + ": " + e.Message); Engine.Errors.Add(e); }
         }
         Console.WriteLine("errors: " + Engine.Errors.Count);
         return Engine.Errors.Count == 0 ? 0 : 1;
