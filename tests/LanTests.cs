@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -76,6 +77,8 @@ public class LanTests : IDisposable
         Assert.Contains("Plus50GO [isShow]", end);
         Assert.Equal(50, PlayerPrefs.GetFloat("PlayerOneScore_" + LocalScoreDB.UniqeID));
         Assert.Equal(-25, PlayerPrefs.GetFloat("PlayerTwoeScore_" + LocalScoreDB.UniqeID));
+        // each phone keeps the other's ID in the slot of their scores
+        Assert.Equal("phone-2", PlayerPrefs.GetString("PhonesID_" + LocalScoreDB.UniqeID));
 
         Run.Do("call ShowManager PlayAgainAtGameEnd");
         Assert.True(show.WaitingLocalWindow.activeSelf);
@@ -96,6 +99,8 @@ public class LanTests : IDisposable
         Assert.Contains("GamePlayScore \"50p\"", printed[2]);
         Assert.Contains("OtherScore \"-25p\"", printed[2]);
         Assert.EndsWith("errors: 0\n", printed[2]);
+        JsonNode prefs = JsonNode.Parse(File.ReadAllText(Path.Combine(folder, "phone2", "prefs.json")));
+        Assert.Equal(SystemInfo.deviceUniqueIdentifier, (string)prefs["PhonesID_" + LocalScoreDB.UniqeID]);
     }
 
     // ---- what the LAN game rests on

@@ -15,7 +15,7 @@ public class LocalScoreDB : NetworkBehaviour {
 			{
 				for(int i = 0 ; i < PhonesID.Length ; i++)
 				{
-					PhonesID[i] = PlayerPrefs.GetString("PhonesID_" + i);
+					PhonesID[i] = PlayerPrefs.GetString("PhonesID_" + i, "0");
 				}
 			}
 			
@@ -77,7 +77,7 @@ public class LocalScoreDB : NetworkBehaviour {
 		{
 			return;
 		}
-		PlayerPrefs.SetString("PhonesID_" + IterationNO, PhonesID[IterationNO]);
+		PlayerPrefs.SetString("PhonesID_" + IterationNO, ServerID);
 		PlayerPrefs.Save();
 	}
 	
