@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
+using Firebase.Database;
 using UnityEngine;
 using Xunit;
 
@@ -24,6 +26,7 @@ public class OnlineTests : IDisposable
 
     readonly string folder = Directory.CreateTempSubdirectory("online").FullName;
     readonly Dictionary<string, string> shared = new Dictionary<string, string>();
+    readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
     public OnlineTests()
     {
@@ -35,6 +38,7 @@ public class OnlineTests : IDisposable
     public void Dispose()
     {
         foreach (string key in shared.Keys.Append("BRW_REAL_TIME")) Environment.SetEnvironmentVariable(key, null);
+        CultureInfo.CurrentCulture = culture;
     }
 
     /// <summary>This run signs in and creates the room "Ann" in real time; the other phone, started at once, joins it
@@ -143,7 +147,10 @@ public class OnlineTests : IDisposable
     [Fact]
     public void ThePlayerWhoseTimeRunsOutLoses()
     {
-        // X, whose turn it is, does not play: his sixty seconds run out.
+        // X, whose turn it is, does not play: his sixty seconds run out. X's phone writes numbers as in Swedish
+        // ("−25"), and his score from before is -25, which O's phone shows.
+        CultureInfo.CurrentCulture = new CultureInfo("sv-SE");
+        FirebaseDatabase.DefaultInstance.RootReference.Child("PlayersScores/1001/score").SetValueAsync("-25");
         Process phone = CreateAndJoin(new[] { "wait 64.5", "print" });
         Run.Do("call ShowManager YesJoinBTN", "wait 1.5");
         Assert.Contains("Timer1Text \"59\"", Program.Screen());
@@ -155,11 +162,12 @@ public class OnlineTests : IDisposable
         string end = Program.Screen();
         Assert.Contains("Timer1Text \"0\"", end);
         Assert.Contains("EndWindowImage1 [isShow]", end);
-        Assert.Equal(-25, MyOnlineScore());
+        Assert.Equal(-50, MyOnlineScore());
         Run.NoErrors();
 
         string output = Run.Output(phone);
         string last = Run.Prints(output).Last();
+        Assert.Contains("GamePlayScore \"-25p\"", last);
         Assert.Contains("stones player 1: 2, player 2: 9", last);
         Assert.Contains("EndWindowImage0 [isShow]", last);
         Assert.Contains("Plus50GO [isShow]", last);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 using Firebase;
 using Firebase.Unity.Editor;
 using Firebase.Database;
@@ -19,7 +20,7 @@ public class GamePlayFireBase : MonoBehaviour {
 		if (PlayerPrefs.GetString("FBUserID").Length > 0)
 		{
 			reference.Child("PlayersScores").Child(PlayerPrefs.GetString("FBUserID").ToString()).SetValueAsync(PlayerPrefs.GetString("FBUserID").ToString());
-			reference.Child("PlayersScores").Child(PlayerPrefs.GetString("FBUserID").ToString()).Child("score").SetValueAsync(GamePlayScore.MyOnlineScore.ToString());
+			reference.Child("PlayersScores").Child(PlayerPrefs.GetString("FBUserID").ToString()).Child("score").SetValueAsync(GamePlayScore.MyOnlineScore.ToString(CultureInfo.InvariantCulture));
 			
 		}
 	}

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 using UnityEngine.Networking;
 using Firebase;
 using Firebase.Unity.Editor;
@@ -53,12 +54,12 @@ public class GamePlayScore : NetworkBehaviour {
 	{
 		try
 		{
-			if(Application.loadedLevel == 3 && IamAMasterClient)
+			if(reference != null && IamAMasterClient)
 			{
 				reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player2").Child("OnlineScore").Child("ScoreValue").ValueChanged -= HandleOnlineScore;
 			}
 			else
-			if(Application.loadedLevel == 3)
+			if(reference != null)
 			{
 				reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player1").Child("OnlineScore").Child("ScoreValue").ValueChanged -= HandleOnlineScore;
 			}
@@ -72,7 +73,7 @@ public class GamePlayScore : NetworkBehaviour {
 	void HandleOnlineScore (object sender, ValueChangedEventArgs e)
 	{
 		if (e.Snapshot.Exists) {
-			float OtherOnlineScore = float.Parse(e.Snapshot.Value.ToString());
+			float OtherOnlineScore = float.Parse(e.Snapshot.Value.ToString(), CultureInfo.InvariantCulture);
 			RpcOnlineScore(OtherOnlineScore);
 		} else {
 			return;
@@ -134,11 +135,11 @@ public class GamePlayScore : NetworkBehaviour {
 	{
 		if(IamAMasterClient)
 		{
-			reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player1").Child("OnlineScore").Child("ScoreValue").SetValueAsync(MyOnlineScore.ToString());
+			reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player1").Child("OnlineScore").Child("ScoreValue").SetValueAsync(MyOnlineScore.ToString(CultureInfo.InvariantCulture));
 		}
 		else
 		{
-			reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player2").Child("OnlineScore").Child("ScoreValue").SetValueAsync(MyOnlineScore.ToString());
+			reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player2").Child("OnlineScore").Child("ScoreValue").SetValueAsync(MyOnlineScore.ToString(CultureInfo.InvariantCulture));
 		}
 	}
 	
@@ -167,14 +168,14 @@ public class GamePlayScore : NetworkBehaviour {
 	
 	void WriteScoreInNiceformat(float ScoreValue, GameObject TextGO)
 	{
-		if(ScoreValue > 1000000)
+		if(ScoreValue >= 1000000)
 		{
 			ScoreValue = ScoreValue / 1000000;
 			ScoreValue = Mathf.Round(ScoreValue * 100) / 100;
 			TextGO.GetComponent<TextMesh>().text = ScoreValue.ToString() + "Mp";
 		}
 		else
-		if(ScoreValue > 1000 && ScoreValue < 1000000)
+		if(ScoreValue >= 1000 && ScoreValue < 1000000)
 		{
 			ScoreValue = ScoreValue / 1000;
 			ScoreValue = Mathf.Round(ScoreValue * 100) / 100;
