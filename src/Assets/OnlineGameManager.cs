@@ -508,7 +508,8 @@ public class OnlineGameManager : MonoBehaviour {
 				else
 					Phase=3;
 			} 
-			Phase = 3;
+			else
+				Phase = 3;
 		}
 	}
 
@@ -895,6 +896,7 @@ public class OnlineGameManager : MonoBehaviour {
 		if (FromWho == 1)
 		{
 			ChoosedPlace4Remove = SocendPlayerStones1STPlace [PlayerTransformCounter-1];
+			SocendPlayerTransformCounter = PlayerTransformCounter;
 			ChoosedStone4Remove.GetComponent <SpriteRenderer> ().sprite = SocendPlayerStoneAfterRemove;
 			ChoosedStone4Remove.GetComponent <BoxCollider> ().enabled = false;
 			PlacesKeys[int.Parse(StoneName4Remove)]=3;
@@ -904,6 +906,7 @@ public class OnlineGameManager : MonoBehaviour {
 		else if (FromWho == 2)
 		{		
 			ChoosedPlace4Remove = FirstPlayerStones1STPlace [PlayerTransformCounter-1];
+			FirstPlayerTransformCounter = PlayerTransformCounter;
 			ChoosedStone4Remove.GetComponent <SpriteRenderer> ().sprite = FirstPlayerStoneAfterRemove;
 			ChoosedStone4Remove.GetComponent <BoxCollider> ().enabled = false;
 			PlacesKeys[int.Parse(StoneName4Remove)]=3;
@@ -2955,10 +2958,10 @@ public class OnlineGameManager : MonoBehaviour {
 		} 
 		if (InnerThereisOpenMillPC (3, 4, 5, 2)) 
 		{
-			if (InerThereisOpenMillPCCondition2 (3, 2) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [291] == false && BarwanjyaKeys [18] == false) 
+			if (InerThereisOpenMillPCCondition2 (3, 2) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [292] == false && BarwanjyaKeys [18] == false) 
 			{
 				BarwanjyaKeys [18] = true;
-				BarwanjyaKeys [291] = true;
+				BarwanjyaKeys [292] = true;
 				return 68;  			
 			} 
 			else if (InerThereisOpenMillPCCondition2 (4, 12) && MillFoundBarwanjya [22] == true && BarwanjyaKeys [181] == false) 
@@ -3006,10 +3009,10 @@ public class OnlineGameManager : MonoBehaviour {
 				BarwanjyaKeys [201] = true;
 				return 75;  				
 			} 
-			else if (InerThereisOpenMillPCCondition2 (1, 2) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [292] == false && BarwanjyaKeys [20] == false) 
+			else if (InerThereisOpenMillPCCondition2 (1, 2) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [291] == false && BarwanjyaKeys [20] == false) 
 			{
 				BarwanjyaKeys [20] = true;
-				BarwanjyaKeys [292] = true;
+				BarwanjyaKeys [291] = true;
 				return 76;  				
 			}
 		} 
@@ -3040,10 +3043,10 @@ public class OnlineGameManager : MonoBehaviour {
 		} 
 		if (InnerThereisOpenMillPC (11, 12, 13, 6)) 
 		{
-			if (InerThereisOpenMillPCCondition2 (11, 10) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [293] == false && BarwanjyaKeys [22] == false) 
+			if (InerThereisOpenMillPCCondition2 (11, 10) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [294] == false && BarwanjyaKeys [22] == false) 
 			{
 				BarwanjyaKeys [22] = true;
-				BarwanjyaKeys [293] = true;
+				BarwanjyaKeys [294] = true;
 				return 81;  				
 			} 
 			else if (InerThereisOpenMillPCCondition2 (12, 4) && MillFoundBarwanjya [18] == true && BarwanjyaKeys [181] == false) 
@@ -3106,10 +3109,10 @@ public class OnlineGameManager : MonoBehaviour {
 				BarwanjyaKeys [202] = true;
 				return 91;  				
 			} 
-			else if (InerThereisOpenMillPCCondition2 (9, 10) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [294] == false && BarwanjyaKeys [24] == false) 
+			else if (InerThereisOpenMillPCCondition2 (9, 10) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [293] == false && BarwanjyaKeys [24] == false) 
 			{
 				BarwanjyaKeys [24] = true;
-				BarwanjyaKeys [294] = true;
+				BarwanjyaKeys [293] = true;
 				return 92;  				
 			}
 		} 
@@ -3135,10 +3138,10 @@ public class OnlineGameManager : MonoBehaviour {
 		} 
 		if (InnerThereisOpenMillPC (19, 20, 21, 10)) 
 		{
-			if (InerThereisOpenMillPCCondition2 (19, 18) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [295] == false && BarwanjyaKeys [26] == false) 
+			if (InerThereisOpenMillPCCondition2 (19, 18) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [296] == false && BarwanjyaKeys [26] == false) 
 			{
 				BarwanjyaKeys [26] = true;
-				BarwanjyaKeys [295] = true;
+				BarwanjyaKeys [296] = true;
 				return 96;  				
 			} 
 			else if (InerThereisOpenMillPCCondition2 (20, 12) && MillFoundBarwanjya [22] == true && BarwanjyaKeys [182] == false) 
@@ -3186,10 +3189,10 @@ public class OnlineGameManager : MonoBehaviour {
 				BarwanjyaKeys [202] = true;
 				return 103;  				
 			} 
-			else if (InerThereisOpenMillPCCondition2 (17, 18) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [296] == false && BarwanjyaKeys [28] == false) 
+			else if (InerThereisOpenMillPCCondition2 (17, 18) && MillFoundBarwanjya [29] == true && BarwanjyaKeys [295] == false && BarwanjyaKeys [28] == false) 
 			{
 				BarwanjyaKeys [28] = true;
-				BarwanjyaKeys [296] = true;
+				BarwanjyaKeys [295] = true;
 				return 104;  				
 			}
 		} 

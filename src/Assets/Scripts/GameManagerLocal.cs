@@ -456,8 +456,10 @@ public class GameManagerLocal : NetworkBehaviour
                     Phase = 3;
                 }
             }
-
-            Phase = 3;
+            else
+            {
+                Phase = 3;
+            }
 
 
         };
@@ -923,6 +925,7 @@ public class GameManagerLocal : NetworkBehaviour
         if (FromWho == 1)
         {
             ChoosedPlace4Remove = SocendPlayerStones1STPlace[PlayerTransformCounter - 1];
+            SocendPlayerTransformCounter = PlayerTransformCounter;
             ChoosedStone4Remove.GetComponent<SpriteRenderer>().sprite = SocendPlayerStoneAfterRemove;
             ChoosedStone4Remove.GetComponent<BoxCollider>().enabled = false;
             PlacesKeys[int.Parse(StoneName4Remove)] = 3;        //free the place
@@ -935,6 +938,7 @@ public class GameManagerLocal : NetworkBehaviour
         else if (FromWho == 2)
         {
             ChoosedPlace4Remove = FirstPlayerStones1STPlace[PlayerTransformCounter - 1];
+            FirstPlayerTransformCounter = PlayerTransformCounter;
             ChoosedStone4Remove.GetComponent<SpriteRenderer>().sprite = FirstPlayerStoneAfterRemove;
             ChoosedStone4Remove.GetComponent<BoxCollider>().enabled = false;
             PlacesKeys[int.Parse(StoneName4Remove)] = 3;        //free the place
@@ -3328,10 +3332,10 @@ public class GameManagerLocal : NetworkBehaviour
 
         if (InnerThereisOpenMillPC(3, 4, 5, 2))  //2
         {
-            if (InerThereisOpenMillPCCondition2(3, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[291] && !BarwanjyaKeys[18])
+            if (InerThereisOpenMillPCCondition2(3, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[292] && !BarwanjyaKeys[18])
             {
                 BarwanjyaKeys[18] = true;
-                BarwanjyaKeys[291] = true;
+                BarwanjyaKeys[292] = true;
                 return 68;
             }
             else if (InerThereisOpenMillPCCondition2(4, 12) && MillFoundBarwanjya[22] && !BarwanjyaKeys[181])
@@ -3383,10 +3387,10 @@ public class GameManagerLocal : NetworkBehaviour
                 BarwanjyaKeys[201] = true;
                 return 75;
             }
-            else if (InerThereisOpenMillPCCondition2(1, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[292] && !BarwanjyaKeys[20])
+            else if (InerThereisOpenMillPCCondition2(1, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[291] && !BarwanjyaKeys[20])
             {
                 BarwanjyaKeys[20] = true;
-                BarwanjyaKeys[292] = true;
+                BarwanjyaKeys[291] = true;
                 return 76;
             }
 
@@ -3421,10 +3425,10 @@ public class GameManagerLocal : NetworkBehaviour
 
         if (InnerThereisOpenMillPC(11, 12, 13, 6))  //6
         {
-            if (InerThereisOpenMillPCCondition2(11, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[293] && !BarwanjyaKeys[22])
+            if (InerThereisOpenMillPCCondition2(11, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[294] && !BarwanjyaKeys[22])
             {
                 BarwanjyaKeys[22] = true;
-                BarwanjyaKeys[293] = true;
+                BarwanjyaKeys[294] = true;
                 return 81;
             }
             else if (InerThereisOpenMillPCCondition2(12, 4) && MillFoundBarwanjya[18] && !BarwanjyaKeys[181])
@@ -3491,10 +3495,10 @@ public class GameManagerLocal : NetworkBehaviour
                 BarwanjyaKeys[202] = true;
                 return 91;
             }
-            else if (InerThereisOpenMillPCCondition2(9, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[294] && !BarwanjyaKeys[24])
+            else if (InerThereisOpenMillPCCondition2(9, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[293] && !BarwanjyaKeys[24])
             {
                 BarwanjyaKeys[24] = true;
-                BarwanjyaKeys[294] = true;
+                BarwanjyaKeys[293] = true;
                 return 92;
             }
 
@@ -3524,10 +3528,10 @@ public class GameManagerLocal : NetworkBehaviour
 
         if (InnerThereisOpenMillPC(19, 20, 21, 10))  //10
         {
-            if (InerThereisOpenMillPCCondition2(19, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[295] && !BarwanjyaKeys[26])
+            if (InerThereisOpenMillPCCondition2(19, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[296] && !BarwanjyaKeys[26])
             {
                 BarwanjyaKeys[26] = true;
-                BarwanjyaKeys[295] = true;
+                BarwanjyaKeys[296] = true;
                 return 96;
             }
             else if (InerThereisOpenMillPCCondition2(20, 12) && MillFoundBarwanjya[22] && !BarwanjyaKeys[182])
@@ -3579,10 +3583,10 @@ public class GameManagerLocal : NetworkBehaviour
                 BarwanjyaKeys[202] = true;
                 return 103;
             }
-            else if (InerThereisOpenMillPCCondition2(17, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[296] && !BarwanjyaKeys[28])
+            else if (InerThereisOpenMillPCCondition2(17, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[295] && !BarwanjyaKeys[28])
             {
                 BarwanjyaKeys[28] = true;
-                BarwanjyaKeys[296] = true;
+                BarwanjyaKeys[295] = true;
                 return 104;
             }
 
