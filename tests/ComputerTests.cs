@@ -100,6 +100,26 @@ public class ComputerTests
     }
 
     [Fact]
+    public void TheComputerMovesAFreeStoneFirstThenOneOfItsMillButNotOneThatBlocksAMill()
+    {
+        // O's free stone on 20 can go to 12 only; its mill 15-16-9 has an X beside each stone and stays
+        StartGame();
+        ExpertComputerVSGameManager gm = Position(".......XOX...XOO..XOOOX.", 2);
+        Run.Do("wait 3");
+        Assert.Equal(2, gm.PlacesKeys[12]);
+        Assert.Equal(2, gm.PlacesKeys[16]);
+        Run.NoErrors();
+
+        // O's other stones are on 7, blocking X's 7-8-1, and in the mill: O opens the mill (16 to 24)
+        StartGame();
+        gm = Position("X.....OXOX...XOO........", 2);
+        Run.Do("wait 3");
+        Assert.Equal(2, gm.PlacesKeys[7]);
+        Assert.Equal(2, gm.PlacesKeys[24]);
+        Run.NoErrors();
+    }
+
+    [Fact]
     public void TheComputerClosesAMillByAMoveWhileItsMillOneTwoThreeStands()
     {
         StartGame();

@@ -82,7 +82,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
                 if (InnerNearByStone4Other(18, 20, 0, 0))
                     return true; break;
             case 20:
-                if (InnerNearByStone4Other(19, 21, 0, 0))
+                if (InnerNearByStone4Other(19, 21, 12, 0))
                     return true; break;
             case 21:
                 if (InnerNearByStone4Other(20, 22, 0, 0))
@@ -181,7 +181,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
                 if (InnerThisStoneCanMove(18, 20, 0, 0))
                     return true; break;
             case 20:
-                if (InnerThisStoneCanMove(19, 21, 0, 0))
+                if (InnerThisStoneCanMove(19, 21, 12, 0))
                     return true; break;
             case 21:
                 if (InnerThisStoneCanMove(20, 22, 0, 0))

@@ -473,7 +473,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour {
         int index1 = Random.Range(1, 25);
         while (forCounter <= 25) {
             forCounter++;
-            if (PlacesKeys[index1] == (int)PointState.Comp && !GoToSmoothMoving && IsThisStoneCloseOtherMill(index1) && IsThisStoneCanMove(index1)) {
+            if (PlacesKeys[index1] == (int)PointState.Comp && !GoToSmoothMoving && !IsThisStoneCloseOtherMill(index1) && IsThisStoneCanMove(index1)) {
                 ShowAvailabePlaces(index1);
                 for (int index3 = 1; index3 < PlacesGO.Length; index3++) {
                     if (PlacesGO[index3].GetComponent<SpriteRenderer>().color == Color.white) {
