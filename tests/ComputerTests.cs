@@ -119,6 +119,24 @@ public class ComputerTests
         Run.NoErrors();
     }
 
+    [Theory]
+    [InlineData(".O.OO.X..O..X..X.O.X.X..", 16, 24)]    // 2 to 3 closes 3-4-5, back closes 2-10-18
+    [InlineData(".O..X.OO.OX..X...O..X..X", 24, 17)]    // 2 and 1: 7-8-1
+    [InlineData(".O.X..X..O.OO.X..O..X..X", 24, 17)]    // 10 and 11: 11-12-13
+    [InlineData(".O.X..X..O..X.OO.O..X..X", 7, 6)]      // 10 and 9: 15-16-9
+    [InlineData(".O.X..X..O..X..X.O.OO.X.", 7, 6)]      // 18 and 19: 19-20-21
+    [InlineData(".O.X..X..O..X..X.O..X.OO", 7, 6)]      // 18 and 17: 23-24-17
+    public void AStoneThatClosesTwoMillsInTurnIsOneBrwanjeya(string board, int from, int to)
+    {
+        // O's stone steps out of its mill 2-10-18 to close another, the player moves, and it steps back
+        StartGame();
+        ExpertComputerVSGameManager gm = Position(board, 2);
+        Run.Do("wait 3", "click " + from, "wait 0.5", "click " + to, "wait 3");
+        Assert.All(new[] { 2, 10, 18 }, place => Assert.Equal(2, gm.PlacesKeys[place]));
+        Assert.Equal(1, gm.GetComponent<AudioSource>().Played.Count(clip => clip == "BarwanjyaSFX"));
+        Run.NoErrors();
+    }
+
     [Fact]
     public void TheComputerClosesAMillByAMoveWhileItsMillOneTwoThreeStands()
     {

@@ -329,9 +329,9 @@ public partial class ExpertComputerVSGameManager : UnityEngine.MonoBehaviour {
             }
         }
         if (InnerThereisOpenMillPC(3, 4, 5, 2)) {
-            if (InerThereisOpenMillPCCondition2(3, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[291] && !BarwanjyaKeys[18]) {
+            if (InerThereisOpenMillPCCondition2(3, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[292] && !BarwanjyaKeys[18]) {
                 BarwanjyaKeys[18] = true;
-                BarwanjyaKeys[291] = true;
+                BarwanjyaKeys[292] = true;
                 return 68;
             }
             if (InerThereisOpenMillPCCondition2(4, 12) && MillFoundBarwanjya[22] && !BarwanjyaKeys[181]) {
@@ -370,9 +370,9 @@ public partial class ExpertComputerVSGameManager : UnityEngine.MonoBehaviour {
                 BarwanjyaKeys[201] = true;
                 return 75;
             }
-            if (InerThereisOpenMillPCCondition2(1, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[292] && !BarwanjyaKeys[20]) {
+            if (InerThereisOpenMillPCCondition2(1, 2) && MillFoundBarwanjya[29] && !BarwanjyaKeys[291] && !BarwanjyaKeys[20]) {
                 BarwanjyaKeys[20] = true;
-                BarwanjyaKeys[292] = true;
+                BarwanjyaKeys[291] = true;
                 return 76;
             }
         }
@@ -397,9 +397,9 @@ public partial class ExpertComputerVSGameManager : UnityEngine.MonoBehaviour {
             }
         }
         if (InnerThereisOpenMillPC(11, 12, 13, 6)) {
-            if (InerThereisOpenMillPCCondition2(11, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[293] && !BarwanjyaKeys[22]) {
+            if (InerThereisOpenMillPCCondition2(11, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[294] && !BarwanjyaKeys[22]) {
                 BarwanjyaKeys[22] = true;
-                BarwanjyaKeys[293] = true;
+                BarwanjyaKeys[294] = true;
                 return 81;
             }
             if (InerThereisOpenMillPCCondition2(12, 4) && MillFoundBarwanjya[18] && !BarwanjyaKeys[181]) {
@@ -450,9 +450,9 @@ public partial class ExpertComputerVSGameManager : UnityEngine.MonoBehaviour {
                 BarwanjyaKeys[202] = true;
                 return 91;
             }
-            if (InerThereisOpenMillPCCondition2(9, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[294] && !BarwanjyaKeys[24]) {
+            if (InerThereisOpenMillPCCondition2(9, 10) && MillFoundBarwanjya[29] && !BarwanjyaKeys[293] && !BarwanjyaKeys[24]) {
                 BarwanjyaKeys[24] = true;
-                BarwanjyaKeys[294] = true;
+                BarwanjyaKeys[293] = true;
                 return 92;
             }
         }
@@ -473,9 +473,9 @@ public partial class ExpertComputerVSGameManager : UnityEngine.MonoBehaviour {
             }
         }
         if (InnerThereisOpenMillPC(19, 20, 21, 10)) {
-            if (InerThereisOpenMillPCCondition2(19, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[295] && !BarwanjyaKeys[26]) {
+            if (InerThereisOpenMillPCCondition2(19, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[296] && !BarwanjyaKeys[26]) {
                 BarwanjyaKeys[26] = true;
-                BarwanjyaKeys[295] = true;
+                BarwanjyaKeys[296] = true;
                 return 96;
             }
             if (InerThereisOpenMillPCCondition2(20, 12) && MillFoundBarwanjya[22] && !BarwanjyaKeys[182]) {
@@ -514,9 +514,9 @@ public partial class ExpertComputerVSGameManager : UnityEngine.MonoBehaviour {
                 BarwanjyaKeys[202] = true;
                 return 103;
             }
-            if (InerThereisOpenMillPCCondition2(17, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[296] && !BarwanjyaKeys[28]) {
+            if (InerThereisOpenMillPCCondition2(17, 18) && MillFoundBarwanjya[29] && !BarwanjyaKeys[295] && !BarwanjyaKeys[28]) {
                 BarwanjyaKeys[28] = true;
-                BarwanjyaKeys[296] = true;
+                BarwanjyaKeys[295] = true;
                 return 104;
             }
         }
