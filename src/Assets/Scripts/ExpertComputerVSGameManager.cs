@@ -338,7 +338,8 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour {
                 return 1;
             else if (InnerBestPlaceCondition2ndOTHER(22, 23))
                 return 1;
-        } else if (InnerBestPlaceCondition1stOTHER(8, 16, 24, 16)) {
+        }
+        if (InnerBestPlaceCondition1stOTHER(8, 16, 24, 16)) {
             if (InnerBestPlaceCondition2ndOTHER(8, 1))
                 return 1;
             else if (InnerBestPlaceCondition2ndOTHER(8, 7))
