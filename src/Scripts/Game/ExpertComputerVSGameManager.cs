@@ -332,7 +332,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
 		if (PlayerRole == 2) {
 			ComRemoveStone();
 		}
-		if(AfterRemoveCounter>0.0001f)
+		if(AfterRemoveCounter>0.0001f && PlayerRole==1)
 			SmoothMoveAfterRemove();
 	}
 
