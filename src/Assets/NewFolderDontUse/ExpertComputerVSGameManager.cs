@@ -1136,6 +1136,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
 
 
         DataService ds = new DataService("Moves.db");
+        using var connection = ds._connection;
         try
         {
             ds.InsertNewMove(Oldboard4, Oldboard3, Oldboard2, Oldboard, board, isMill == false ? 2 : 1, OpenMillsCounterHuman, OpenMillsCounterPC, PlayerRole, From_P, To_p);

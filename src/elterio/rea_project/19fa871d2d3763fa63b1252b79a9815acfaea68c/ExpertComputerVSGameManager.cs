@@ -15,6 +15,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
         board = GetBoardState();
         GetDB(board);
         DataService ds = new DataService("Moves.db");
+        using var connection = ds._connection;
         List<Move> firstMoves = MovesList.ToList();
         if (firstMoves.Count > 0)
         {
