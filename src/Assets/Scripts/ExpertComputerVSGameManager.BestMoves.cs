@@ -427,41 +427,41 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour {
     }
 
     int RandomOtherThanStonesClossingOtherMillsAndStonesClossingOtherMills() {
-        int index1 = Random.Range(1, 25);
+        int PlaceNo = Random.Range(1, 25);
         while (forCounter <= 25) {
             forCounter++;
-            if (PlacesKeys[index1] == (int)PointState.Comp && !GoToSmoothMoving && CheckStoneMillRemovable(index1)
-                && !IsThisStoneCloseOtherMill(index1) && IsThisStoneCanMove(index1)) {
-                ShowAvailabePlaces(index1);
-                for (int index2 = 1; index2 < PlacesGO.Length; index2++) {
-                    if (PlacesGO[index2].GetComponent<SpriteRenderer>().color == Color.white) {
-                        ChoosedPlace = PlacesGO[index2].transform;
-                        RandomInnerFun(index1, index2);
+            if (PlacesKeys[PlaceNo] == (int)PointState.Comp && !GoToSmoothMoving && CheckStoneMillRemovable(PlaceNo)
+                && !IsThisStoneCloseOtherMill(PlaceNo) && IsThisStoneCanMove(PlaceNo)) {
+                ShowAvailabePlaces(PlaceNo);
+                for (int TargetPlaceNo = 1; TargetPlaceNo < PlacesGO.Length; TargetPlaceNo++) {
+                    if (PlacesGO[TargetPlaceNo].GetComponent<SpriteRenderer>().color == Color.white) {
+                        ChoosedPlace = PlacesGO[TargetPlaceNo].transform;
+                        RandomInnerFun(PlaceNo, TargetPlaceNo);
                         GoToSmoothMoving = true;
                         return 1;
                     }
                 }
                 ClearAvailabePlaces();
             }
-            if (index1 == 24 && forCounter < 25)
-                index1 = 0;
+            if (PlaceNo == 24 && forCounter < 25)
+                PlaceNo = 0;
             if (forCounter >= 25) {
                 forCounter = 1;
                 ClearAvailabePlaces();
                 SwitchPriority = 2;
                 break;
             } else
-                index1++;
+                PlaceNo++;
         }
         ClearAvailabePlaces();
         return 0;
     }
 
     void RandomInnerFun(int aValue, int iValue) {
-        for (int index1 = 1; index1 < StonesGO.Length; index1++) {//Choose the stone which number = aValue
-            if (StonesGO[index1].name == aValue.ToString()) {
-                if (StonesGO[index1].GetComponent<SpriteRenderer>().sprite.name == "3") {
-                    ChoosedStone = StonesGO[index1].gameObject;
+        for (int i = 1; i < StonesGO.Length; i++) {//Choose the stone which number = aValue
+            if (StonesGO[i].name == aValue.ToString()) {
+                if (StonesGO[i].GetComponent<SpriteRenderer>().sprite.name == "3") {
+                    ChoosedStone = StonesGO[i].gameObject;
                     PlacesKeys[aValue] = (int)PointState.EmptyWILLBEMOVED;
                     PlacesKeys[iValue] = (int)PointState.Comp;
                     break;
@@ -471,30 +471,30 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour {
     }
 
     int RandomOtherThanStonesClossingOtherMills() {
-        int index1 = Random.Range(1, 25);
+        int PlaceNo = Random.Range(1, 25);
         while (forCounter <= 25) {
             forCounter++;
-            if (PlacesKeys[index1] == (int)PointState.Comp && !GoToSmoothMoving && !IsThisStoneCloseOtherMill(index1) && IsThisStoneCanMove(index1)) {
-                ShowAvailabePlaces(index1);
-                for (int index3 = 1; index3 < PlacesGO.Length; index3++) {
-                    if (PlacesGO[index3].GetComponent<SpriteRenderer>().color == Color.white) {
-                        ChoosedPlace = PlacesGO[index3].transform;
-                        RandomInnerFun(index1, index3);
+            if (PlacesKeys[PlaceNo] == (int)PointState.Comp && !GoToSmoothMoving && !IsThisStoneCloseOtherMill(PlaceNo) && IsThisStoneCanMove(PlaceNo)) {
+                ShowAvailabePlaces(PlaceNo);
+                for (int TargetPlaceNo = 1; TargetPlaceNo < PlacesGO.Length; TargetPlaceNo++) {
+                    if (PlacesGO[TargetPlaceNo].GetComponent<SpriteRenderer>().color == Color.white) {
+                        ChoosedPlace = PlacesGO[TargetPlaceNo].transform;
+                        RandomInnerFun(PlaceNo, TargetPlaceNo);
                         GoToSmoothMoving = true;
                         return 1;
                     }
                 }
                 ClearAvailabePlaces();
             }
-            if (index1 == 24 && forCounter < 25)
-                index1 = 0;
+            if (PlaceNo == 24 && forCounter < 25)
+                PlaceNo = 0;
             if (forCounter >= 25) {
                 forCounter = 1;
                 ClearAvailabePlaces();
                 SwitchPriority = 3;
                 break;
             } else
-                index1++;
+                PlaceNo++;
         }
         ClearAvailabePlaces();
         return 0;
