@@ -12,9 +12,9 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
 		ChoosedPlace = PlacesGO[ValueReturned].transform;
 		ChoosedStone = StonesGO[SocendPlayerStonesOrder].gameObject;
 		StonesGO[SocendPlayerStonesOrder].GetComponent<Animator>().SetBool("isClicked",false);
-		From_P = int.Parse(StonesGO[SocendPlayerStonesOrder].name.ToString());
-		StonesGO[SocendPlayerStonesOrder].name = ChoosedPlace.name.ToString();
-		To_p = int.Parse(StonesGO[SocendPlayerStonesOrder].name.ToString());
+		From_P = int.Parse(StonesGO[SocendPlayerStonesOrder].name);
+		StonesGO[SocendPlayerStonesOrder].name = ChoosedPlace.name;
+		To_p = int.Parse(StonesGO[SocendPlayerStonesOrder].name);
 		PlacesKeys[ValueReturned]=2;
 		SocendPlayerStonesOrder++;
 		GoToPhase5=true;
@@ -262,7 +262,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
 	{
 		if(RemoveHits[Place].collider.transform.tag=="StonePlaces") {
 			if(CheckForStones4RemoveOtherThanMillsStones()) {
-				if(CheckStoneMillRemovable(int.Parse(RemoveHits[Stone].collider.transform.name.ToString())) && RemoveHits[Stone].collider.transform.tag=="2stStones")
+				if(CheckStoneMillRemovable(int.Parse(RemoveHits[Stone].collider.transform.name)) && RemoveHits[Stone].collider.transform.tag=="2stStones")
 				{
 					if(PlayerRole==1) {
 						ChoosedStone4Remove = RemoveHits[Stone].collider.gameObject;
@@ -281,7 +281,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
 						}
 					}
 				}
-			} else if(!CheckStoneMillRemovable(int.Parse(RemoveHits[Stone].collider.transform.name.ToString())) && RemoveHits[Stone].collider.transform.tag=="2stStones")
+			} else if(!CheckStoneMillRemovable(int.Parse(RemoveHits[Stone].collider.transform.name)) && RemoveHits[Stone].collider.transform.tag=="2stStones")
 			{
 				if(PlayerRole==1) {
 					ChoosedStone4Remove = RemoveHits[Stone].collider.gameObject;

@@ -1149,8 +1149,7 @@ public partial class ExpertComputerVSGameManager : MonoBehaviour
 
     public string GetBoardState()
     {
-        JsonData jsonvar = JsonMapper.ToJson(PlacesKeys);
-        return jsonvar.ToString();
+        return JsonMapper.ToJson(PlacesKeys);
     }
 
     void GetDB(string board)
