@@ -100,7 +100,7 @@ public class ShowManagerScript : MonoBehaviour
             Timer2Text.GetComponent<MeshRenderer>().sortingOrder = 1;
         }
         StandardEncryptors = new StandardEncryptor();
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
          
         RateCounter = PlayerPrefs.GetFloat("RateCounter");
         BackMusicGO = GameObject.Find("AudioListenerGo");
@@ -349,8 +349,8 @@ public class ShowManagerScript : MonoBehaviour
         {
             if ((bool)(args.Snapshot.Child("ConnectionStatus").Value) && !OnlineManager.PlayerJoined)
             {
-                string OtherFBID =((object)( args.Snapshot.Child("FBID").Value)).ToString();
-                string OtherFBUserName = ((object)(args.Snapshot.Child("username").Value)).ToString();
+                string OtherFBID =args.Snapshot.Child("FBID").Value.ToString();
+                string OtherFBUserName = args.Snapshot.Child("username").Value.ToString();
                 StartCoroutine(ShowYesOrNOMSG(OtherFBID, OtherFBUserName));
             }
         }

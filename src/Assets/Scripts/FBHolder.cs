@@ -161,12 +161,10 @@ public class FBHolder : MonoBehaviour {
 
     public void FbLogin()
     {
-        IEnumerable<string> permissions;
-        List<string> list = new List<string>();
-        list.Add("public_profile");
-        list.Add("email");
+        List<string> permissions = new List<string>();
+        permissions.Add("public_profile");
+        permissions.Add("email");
 
-        permissions = list;
         FB.LogInWithReadPermissions(permissions, AuthCallback);
     }
 
@@ -203,8 +201,7 @@ public class FBHolder : MonoBehaviour {
             showHideFBUIs(false);
             return;
         }
-        IDictionary<string, object> info = result.ResultDictionary;
-        Dictionary<string, object> data = (Dictionary<string, object>)info;
+        Dictionary<string, object> data = (Dictionary<string, object>)result.ResultDictionary;
 
         FBUserName = data["name"].ToString();
         FBUserID = data["id"].ToString();

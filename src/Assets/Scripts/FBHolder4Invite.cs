@@ -279,15 +279,15 @@ public class FBHolder4Invite : MonoBehaviour
     {
         
         RpcNetworkFBImageFB Image = new RpcNetworkFBImageFB(MyID, MyName);
-        string v = JsonUtility.ToJson(Image);
+        string JSONObj = JsonUtility.ToJson(Image);
         
         if (IamAMasterClient)
         {
-            reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player1").Child("FaceBookStuff").SetRawJsonValueAsync(v);
+            reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player1").Child("FaceBookStuff").SetRawJsonValueAsync(JSONObj);
         }
         else
         {
-            reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player2").Child("FaceBookStuff").SetRawJsonValueAsync(v);
+            reference.Child("OnlineGaming").Child("PlayingState").Child(RoomName).Child("Player2").Child("FaceBookStuff").SetRawJsonValueAsync(JSONObj);
         }
     }
 

@@ -19,8 +19,8 @@ public class GamePlayFireBase : MonoBehaviour {
 	{
 		if (PlayerPrefs.GetString("FBUserID").Length > 0)
 		{
-			reference.Child("PlayersScores").Child(PlayerPrefs.GetString("FBUserID").ToString()).SetValueAsync(PlayerPrefs.GetString("FBUserID").ToString());
-			reference.Child("PlayersScores").Child(PlayerPrefs.GetString("FBUserID").ToString()).Child("score").SetValueAsync(GamePlayScore.MyOnlineScore.ToString(CultureInfo.InvariantCulture));
+			reference.Child("PlayersScores").Child(PlayerPrefs.GetString("FBUserID")).SetValueAsync(PlayerPrefs.GetString("FBUserID"));
+			reference.Child("PlayersScores").Child(PlayerPrefs.GetString("FBUserID")).Child("score").SetValueAsync(GamePlayScore.MyOnlineScore.ToString(CultureInfo.InvariantCulture));
 			
 		}
 	}
