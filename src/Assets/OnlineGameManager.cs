@@ -750,8 +750,7 @@ public class OnlineGameManager : MonoBehaviour {
 		{
 			if (PlacesKeys [Q] == TrnasFormOne2Two)
 			{
-				bool BOOL=CheckStoneMillRemovable(Q);
-				if(BOOL)
+				if(CheckStoneMillRemovable(Q))
 				return true;
 			}
 

@@ -492,8 +492,8 @@ public class GameManagerLocal : NetworkBehaviour
 
     public void InnerBrwinjeaCheck(int PlaceNo)
     {
-        GameObject RqMatchGO = GameObject.Find("/Stones/" + PlaceNo.ToString());
-        RqMatchGO.transform.GetChild(1).gameObject.SetActive(true);
+        GameObject Crown = GameObject.Find("/Stones/" + PlaceNo);
+        Crown.transform.GetChild(1).gameObject.SetActive(true);
     }
 
 
