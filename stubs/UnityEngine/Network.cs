@@ -323,13 +323,8 @@ namespace UnityEngine
 
 namespace UnityEngine.Networking
 {
-    public class NetworkWriter { }
-    public class NetworkReader { }
-
     public class NetworkBehaviour : MonoBehaviour
     {
-        public virtual bool OnSerialize(NetworkWriter writer, bool initialState) { return false; }
-        public virtual void OnDeserialize(NetworkReader reader, bool initialState) { }
     }
 }
 

@@ -4704,22 +4704,8 @@ public class GameManagerLocal : NetworkBehaviour
     #endregion
 
 
-    private void UNetVersion()
-    {
-
-    }
-
     private bool IsBoardIndex(int index, int length)
     {
         return index >= 1 && index < length;
-    }
-
-    public override bool OnSerialize(NetworkWriter writer, bool forceAll)
-    {
-        bool _changed_ = default(bool);
-        return _changed_;
-    }
-    public override void OnDeserialize(NetworkReader reader, bool initialState)
-    {
     }
 }

@@ -205,6 +205,5 @@ public class GamePlayScore : NetworkBehaviour {
 			
 	}
 	
-	void UNetVersion() {}
 	
 }

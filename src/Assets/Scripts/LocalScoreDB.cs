@@ -88,6 +88,5 @@ public class LocalScoreDB : NetworkBehaviour {
 	}
 	
 
-	void UNetVersion() {}
 	
 }
